@@ -1,0 +1,138 @@
+using System;
+using stdole;
+using System.Runtime.InteropServices;
+namespace DwgDocumentMgr
+{
+    internal partial class DwgDMDocument : DwgDMObject, IDwgDMDocument
+    {
+        /// <summary>
+        /// Raised by Close before Reset; the owning application drops the document from its open
+        /// set.
+        /// </summary>
+        internal delegate void DocumentClosingHandler(DwgDMDocument doc);
+        internal event DocumentClosingHandler DocumentClosing;
+
+        private DwgDMApplication _app;
+
+        virtual public IUnknown GetDissectionListStream()
+        {
+            return null;
+        }
+
+        virtual public string GetTags()
+        {
+            return null;
+        }
+
+        virtual public string GetCustomProperty(string FieldName)
+        {
+            return SummaryInfo.GetCustomPropertyByName(FieldName);
+        }
+
+        virtual public ICommonCADConfigurationMgr ConfigurationManager
+        {
+            get
+            {
+                return null;
+            }
+        }
+
+        virtual public void SaveKeyWordStream(IUnknown XmlStream, string DocumentTags)
+        {
+        }
+
+
+        virtual public IDwgDMApplication Application
+        {
+            get
+            {
+                return _app;
+            }
+        }
+
+        virtual public void Close()
+        {
+            // The local copy keeps a concurrent unsubscribe from nulling the delegate between the
+            // check and the call.
+            DocumentClosingHandler dch = DocumentClosing;
+            if (dch != null)
+            {
+                dch(this);
+            }
+            this.Reset();
+            // Forces unreachable wrappers to be finalized now, so their native objects are
+            // released before Close returns.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
+
+        virtual public string FileVersionStr
+        {
+            get
+            {
+                string retVal = null;
+                // Maps the numeric version to a release name, e.g. 9 + 14 = 23 gives "AutoCAD
+                // 2000/2000i/2002". Empty cases and values outside 9 to 27 return null.
+                switch ((int)FileVersion)
+                {
+                    case 9 + 0:
+                    case 9 + 1: retVal = "AutoCAD 2.5"; break;
+                    case 9 + 2: retVal = "AutoCAD 9"; break;
+                    case 9 + 3: break;
+                    case 9 + 4: retVal = "AutoCAD 10"; break;
+                    case 9 + 5: break;
+                    case 9 + 6: break;
+                    case 9 + 7: retVal = "AutoCAD 11/12"; break;
+                    case 9 + 8: break;
+                    case 9 + 9: break;
+                    case 9 + 10: retVal = "AutoCAD 13"; break;
+                    case 9 + 11: retVal = "AutoCAD 14 Beta"; break;
+                    case 9 + 12: retVal = "AutoCAD 14"; break;
+                    case 9 + 13: retVal = "AutoCAD 2000 Beta/2000i Beta/2002 Beta"; break;
+                    case 9 + 14: retVal = "AutoCAD 2000/2000i/2002"; break;
+                    case 9 + 15: retVal = "AutoCAD 2004 Beta/2005 Beta/2006 Beta"; break;
+                    case 9 + 16: retVal = "AutoCAD 2004/2005/2006"; break;
+                    case 9 + 17: retVal = "AutoCAD 2007 Beta"; break;
+                    case 9 + 18: retVal = "AutoCAD 2007/2008/2009"; break;
+                }
+                return retVal;
+            }
+        }
+
+        /// <summary>
+        /// Same as SaveDocumentCopy except for the false flag passed to SaveDocumentHelper.
+        /// </summary>
+        virtual public bool SaveDocumentAs(string inFileName, DwgDMFileVersion inVersion)
+        {
+            return SaveDocumentHelper(inFileName, inVersion, false);
+
+        }
+
+        virtual public bool SaveDocumentCopy(string inFileName, DwgDMFileVersion inVersion)
+        {
+            return SaveDocumentHelper(inFileName, inVersion, true);
+        }
+
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            // Explicit disposal closes the document first, and base.Dispose(true) runs even if
+            // Close throws; the finalizer path skips Close.
+            if (disposing)
+            {
+                try
+                {
+                    Close();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                base.Dispose(false);
+            }
+        }
+    }
+
+}

@@ -1,0 +1,120 @@
+using System;
+using System.Runtime.InteropServices;
+using DwgDirect_Kernel_CLR;
+
+namespace DwgDocumentMgr
+{
+	[Guid("A1CFE458-E252-45c9-87EC-8F8E046A7233")]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	public interface IDwgDMVector
+	{
+		double X {get; set;}
+		double Y {get; set;}
+		double Z {get; set;}
+
+		void Set(double inX, double inY, double inZ);
+		void Get(ref double outX, ref double outY, ref double outZ);
+		double GetLength();
+	}
+
+	[Guid("BE91A1D4-FDE3-4b66-AD14-A767AD71E774")]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	public interface IDwgDMMatrix3D
+	{
+		double[][] Matrix { get; set; }
+
+		double[] PreMultiplyBy( double[] inX);
+		IDwgDMMatrix3D GetInverse();
+
+	}
+	
+	[Guid("E6FE7E18-B957-4111-B122-BE58A9F8441A")]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	public interface IDwgDMBoundingBox
+	{
+		/// <summary>
+		/// Returns both corners through out arrays, maximum first.
+		/// </summary>
+		void GetBoundingBox( out double[] MaxPt, out double[] MinPt);
+		bool IsOverlaps( [MarshalAs(UnmanagedType.Interface)] IDwgDMBoundingBox OtherBoundingBox);
+	}
+
+	[Guid("A1CFE458-E252-45c9-87EC-8F8E046A7233")]
+	public class DwgDMVector: IDisposable, IDwgDMVector
+	{
+		readonly Vector3dHandle _vec;
+		
+		/// <summary>
+		/// The raw pointer is null once the vector has been disposed.
+		/// </summary>
+		internal unsafe OdGeVector3d* GetVectorPointer()
+		{
+			return this._vec.GetRef();
+		}
+		virtual public unsafe double X {
+			get{
+				// Treats the native vector as three consecutive doubles: index 0 is X, 1 is Y, 2
+				// is Z.
+				return ((double*)this._vec.GetRef())[0];
+			}
+			set{
+				((double*)this._vec.GetRef())[0] = value;
+			}
+		}
+
+		virtual public unsafe double Y {
+			get{
+				return ((double*)this._vec.GetRef())[1];
+			}
+			set{
+				((double*)this._vec.GetRef())[1] = value;
+			}
+		}
+
+		virtual public unsafe double Z {
+			get{
+				return ((double*)this._vec.GetRef())[2];
+			}
+			set{
+				((double*)this._vec.GetRef())[2] = value;
+			}
+		}
+
+		virtual public unsafe void Set(double inX, double inY, double inZ)
+		{
+			((double*)this._vec.GetRef())[0] = inX;
+			((double*)this._vec.GetRef())[1] = inY;
+			((double*)this._vec.GetRef())[2] = inZ;
+		}
+
+		virtual public void Get(ref double outX, ref double outY, ref double outZ)
+		{
+			outX = this.X;
+			outY = this.Y;
+			outZ = this.Z;
+		}
+
+		virtual public unsafe double GetLength()
+		{
+			return Module1.ntq(this._vec.GetRef());
+		}
+        public void NoOp() { }
+		/// <summary>
+		/// Only explicit disposal releases the native vector here; on finalization Vector3dHandle's
+		/// own finalizer does it.
+		/// </summary>
+		virtual protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+                this._vec.Dispose();
+			}
+		}
+		public void Dispose()
+		{
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+		}
+	}
+
+}

@@ -1,0 +1,33 @@
+using DwgDirect_Kernel_CLR;
+using stdole;
+
+namespace DwgDocumentMgr
+{
+    internal class DwgDMLayoutDictionary : DwgDMDictionary, IDwgDMLayoutDictionary
+    {
+        /// <summary>
+        /// Returns the first layout flagged as model or named exactly "Model"; non-layout elements
+        /// are skipped, and null means none matched.
+        /// </summary>
+        public virtual IDwgDMLayout ModelLayout
+        {
+            get
+            {
+                foreach (IDwgDMObject obj in Elements)
+                {
+                    IDwgDMLayout ddml = obj as IDwgDMLayout;
+                    if (null == ddml)
+                        continue;
+
+                    if (ddml.IsModelLayout || ddml.Name == "Model")
+                    {
+                        return ddml;
+                    }
+                }
+
+                return null;
+            }
+        }
+    }
+
+}

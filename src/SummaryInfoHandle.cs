@@ -1,0 +1,46 @@
+using System;
+using System.Runtime.InteropServices;
+
+internal partial class SummaryInfoHandle : IDisposable
+{
+    private unsafe DbSummaryInfo* m_ptr;
+
+    /// <summary>
+    /// Starts with no native summary info, so GetRef returns null until a pointer is set.
+    /// </summary>
+    public unsafe SummaryInfoHandle()
+    {
+        m_ptr = null;
+    }
+
+    ~SummaryInfoHandle()
+    {
+        Dispose(false);
+    }
+
+    public unsafe DbSummaryInfo* GetRef()
+    {
+        return m_ptr;
+    }
+
+    /// <summary>
+    /// Explicit disposal and finalization take different release calls, oko and okp.
+    /// </summary>
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            oko();
+        }
+        else
+        {
+            okp();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+}
