@@ -1,5 +1,5 @@
 using System;
-using DwgDirect_Kernel_CLR;
+using System.Runtime.InteropServices;
 
 internal partial class ColorHandle : IDisposable
 {
@@ -16,6 +16,23 @@ internal partial class ColorHandle : IDisposable
     public unsafe OdCmColor* GetRef()
     {
         return m_ptr;
+    }
+
+    ~ColorHandle()
+    {
+        Dispose(false);
+    }
+
+    /// <summary>
+    /// Frees the colour and nulls the pointer, so a second Dispose does nothing.
+    /// </summary>
+    protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (m_ptr != null)
+        {
+            Module1.delete(m_ptr);
+        }
+        m_ptr = null;
     }
 
     public void Dispose()

@@ -1,16 +1,21 @@
 internal partial class Module1
 {
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "free", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe void delete(void* p0);
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "free", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void delete(void* p0, void* p1);
+
+    [System.Runtime.InteropServices.DllImport("msvcrt.dll", EntryPoint = "_invalid_parameter_noinfo", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
     public static extern void _invalid_parameter_noinfo();
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
+    [System.Runtime.InteropServices.DllImport("DwgDMNative", EntryPoint = "GetStringPointer", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* GetStringPointer(std.MessageString* p0);
@@ -123,7 +128,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ClearBoundsPoints(CBounds2d* a)
     {
-        ClearVector((std.ExtentsSet*)((byte*)a + 32));
+        ClearVector((std.ValueVector*)((byte*)a + 32));
         *(int*)((byte*)a + 64) = *(int*)((byte*)a + 64) & -3;
     }
 
@@ -322,7 +327,7 @@ internal partial class Module1
                 // reset to -1, so any stale points or length from before the merge are not reused.
                 ExpandExtents((OdGeExtents2d*)a, (OdGeExtents2d*)bounds);
                 *(int*)((byte*)a + 64) = 1;
-                ClearVector((std.ExtentsSet*)((byte*)a + 32));
+                ClearVector((std.ValueVector*)((byte*)a + 32));
                 *(int*)((byte*)a + 64) = *(int*)((byte*)a + 64) & -3;
                 *(double*)((byte*)a + 56) = -1;
                 return true;
@@ -364,7 +369,7 @@ internal partial class Module1
             num11 = (num19 - rightBegin) >> 4;
             if (num11 == 0)
             {
-                ClearVector(a);
+                ClearVector((std.ValueVector*)a);
             }
             else
             {

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Teigha.Core;
 
 internal unsafe partial class Module1
 {

@@ -492,7 +492,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.DequeIterator* RetreatDequeIterator(std.DequeIterator* a, int _Off)
     {
-        AdvanceConstIterator((std.ConstDequeIterator*)a, -_Off);
+        AdvanceConstIterator((std.PointConstIterator*)a, -_Off);
         return (std.DequeIterator*)a;
     }
     internal static unsafe std.ViewProxy* CreateViewProxy(std.ViewProxy* a, std.AllocatorHandle* _Al)
@@ -526,7 +526,7 @@ internal partial class Module1
     }
     internal static unsafe std.DequeIterator* AdvanceDequeIterator(std.DequeIterator* a, int _Off)
     {
-        AdvanceConstIterator((std.ConstDequeIterator*)a, _Off);
+        AdvanceConstIterator((std.PointConstIterator*)a, _Off);
         return (std.DequeIterator*)a;
     }
     internal static unsafe std.ConstDequeIterator* ConstDequeIteratorAt(std.ConstDequeIterator* a, uint _Off, std._Container_base_aux* _Pdeque)

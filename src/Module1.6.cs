@@ -940,7 +940,7 @@ internal partial class Module1 {
 							delete((void*)left[3]);
 						}
 						uint newCount = (uint)(((byte*)right[4] - (byte*)right[3]) >> 2);
-						if (AllocateVector(a, newCount))
+						if (AllocateVector((std.ExtentsSet*)a, newCount))
 						{
 							left[4] = lav(a, right[3], right[4], left[3]);
 						}

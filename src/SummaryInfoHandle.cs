@@ -13,6 +13,31 @@ internal partial class SummaryInfoHandle : IDisposable
         m_ptr = null;
     }
 
+    public unsafe SummaryInfoHandle(DbSummaryInfo* ptr)
+    {
+        m_ptr = ptr;
+    }
+
+    /// <summary>
+    /// Releases the summary info: frees its handle to the drawing and its memory, then nulls the
+    /// pointer so a second call does nothing.
+    /// </summary>
+    private unsafe void oko()
+    {
+        DbSummaryInfo* ptr = m_ptr;
+        if (ptr != null)
+        {
+            GCHandle.FromIntPtr(ptr->database).Free();
+            Module1.delete(ptr);
+        }
+        m_ptr = null;
+    }
+
+    private void okp()
+    {
+        oko();
+    }
+
     ~SummaryInfoHandle()
     {
         Dispose(false);

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using DwgDirect_Kernel_CLR;
 
 internal class Vector3dHandle : IDisposable
 {

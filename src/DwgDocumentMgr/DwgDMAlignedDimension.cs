@@ -1,36 +1,59 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace DwgDocumentMgr
 {
+    /// <summary>
+    /// Aligned dimensions are used to display the distance between two points that do not require horizontal or vertical alignment.
+    ///</summary>
     internal partial class DwgDMAlignedDimension : DwgDMDimension, IDwgDMAlignedDimension
     {
+        #region Implementation
         /// <summary>
-        /// All grips are Modify grips, returned in a fixed order built from the text position and
-        /// both extension-line points.
+        /// Return an array of type Grips for this entity.
         /// </summary>
+        /// <returns>IGrip Array of Grip objects</returns>
         public override IDwgDMGrip[] GetGrips()
         {
-            List<DwgDMGrip> gripsHelp = new List<DwgDMGrip>();
-            {
-                gripsHelp.Add(new DwgDMGrip(GripType.Modify, TextPosition));
-                gripsHelp.Add(new DwgDMGrip(GripType.Modify, xLine1Point));
-                gripsHelp.Add(new DwgDMGrip(GripType.Modify, xLine2Point));
-                gripsHelp.Add(new DwgDMGrip(GripType.Modify, TextPosition));
-            }
-            return gripsHelp.ToArray();
-        }
+            List<DwgDMGrip> grips = new List<DwgDMGrip>();
 
+            // Four Modify grips in fixed order: TextPosition, xLine1Point, xLine2Point,
+            // DimLinePoint. This matches a rotated dimension without its jog grip.
+            grips.Add(new DwgDMGrip(GripType.Modify, this.TextPosition));
+            grips.Add(new DwgDMGrip(GripType.Modify, this.xLine1Point));
+            grips.Add(new DwgDMGrip(GripType.Modify, this.xLine2Point));
+            grips.Add(new DwgDMGrip(GripType.Modify, this.DimLinePoint));
+ 
+            // The returned array's runtime type is DwgDMGrip[], and storing any other IDwgDMGrip
+            // in it throws ArrayTypeMismatchException.
+            return grips.ToArray();
+        }
+        
         /// <summary>
-        /// No mode yields a snap point, so every call returns an empty array, never null.
+        ///  Return an array of type Osnap points for the selected point and Osnap mode for this line.  An Osnap AutoCAD system variable reference 
+        /// for the different modes is available in the following online Autodesk help. Table of AutoCAD System Variables. All OSnapMode are defined
+        ///  in the enumeration type DwgDMOsnapMode. They should respect the AutoCAD reference noted above.
+        /// http://www.autodesk.com/techpubs/autocad/acad2000/dxf/table_of_autocad_system_variables.htm
+        /// The AutoCAD help for Osnap defines precisely the different vertices.
+        /// http://www.autodesk.com/techpubs/autocad/acad2006/help/index.html?url=WS1a9193826455f5ffa23ce210c4a30acaf-61a2.htm,topicNumber=d0e153669
+        /// The complete implementation for Osnap with AutoCAD is defined in the method AcDbEntity::osnap of the ObjectARX library.
         /// </summary>
+        /// <param name="osmode">DwgDMOsnapMode receiving the Osnap type to be returned.</param>
+        /// <param name="pickpoint">IPoint receiving the picked point that is the center of the object response. </param>
+        /// <param name="lastpoint">IPoint receiving the last possible Osnap point by tracking. </param>
+        /// <returns>IPoint Array of object Osnap points</returns>
         public override IDwgDMPoint[] GetOsnapPoints(DwgDMOsnapMode osmode, IDwgDMPoint pickpoint, IDwgDMPoint lastpoint)
         {
-            List<IDwgDMPoint> osnapPoints = new List<IDwgDMPoint>();
-            switch (osmode)
-            {
-                default: break;
-            }
-            return osnapPoints.ToArray();
+            
+            // No osnap mode yields a point. pickpoint and lastpoint are not read, and the array is
+            // always empty, never null.
+            List<IDwgDMPoint> points = new List<IDwgDMPoint>();
+
+
+            return points.ToArray();
         }
+
+        #endregion
     }
 }

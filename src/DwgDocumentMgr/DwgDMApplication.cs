@@ -10,6 +10,8 @@ using System.Collections;
 
 namespace DwgDocumentMgr
 {
+    using IStream = System.Runtime.InteropServices.ComTypes.IStream;
+
     internal class DwgDMApplication : IDwgDMApplication
     {
         /// <summary>
@@ -18,6 +20,22 @@ namespace DwgDocumentMgr
         /// </summary>
         Set<DwgDMDocument> _docs;
         private readonly DwgDirectHandle _dd;
+
+        public unsafe DwgDMApplication()
+        {
+            _docs = new Set<DwgDMDocument>();
+            DWGDirect* dd = (DWGDirect*)Marshal.AllocHGlobal(sizeof(DWGDirect));
+            dd->services = GCHandle.ToIntPtr(GCHandle.Alloc(new DbHostAppServices()));
+            _dd = new DwgDirectHandle(dd);
+        }
+
+        /// <summary>
+        /// The kernel services that the native instance holds.
+        /// </summary>
+        internal unsafe DbHostAppServices Services
+        {
+            get { return (DbHostAppServices)GCHandle.FromIntPtr(GetDD()->services).Target; }
+        }
 
         void OnDocumentClosing(DwgDMDocument doc)
         {
@@ -91,7 +109,61 @@ namespace DwgDocumentMgr
 
         virtual public IDwgDMDocument OpenDocument(Stream inFile)
         {
-            throw new Exception("NYI");
+            return KeepTrackOf(new DwgDMDocument(this, Services.ReadFile(inFile)));
+        }
+
+        virtual public IDwgDMDocument OpenDocument(string FileName)
+        {
+            using (FileStream fs = File.OpenRead(FileName))
+            {
+                return OpenDocument(fs);
+            }
+        }
+
+        virtual public IDwgDMDocument OpenDocument2(IStream inFile)
+        {
+            return OpenDocument(new MemoryStream(ReadAll(inFile)));
+        }
+
+        virtual public IDwgDMDocument NewDocument()
+        {
+            return KeepTrackOf(new DwgDMDocument(this, DbDatabase.CreateNew()));
+        }
+
+        virtual public stdole.IPicture GetFileThumbnail(string FileName)
+        {
+            throw new NotImplementedException();
+        }
+
+        virtual public stdole.IPicture GetFileThumbnail2(IStream inFile)
+        {
+            throw new NotImplementedException();
+        }
+
+        /// <summary>
+        /// Everything that is left to read of a COM stream.
+        /// </summary>
+        static byte[] ReadAll(IStream stream)
+        {
+            MemoryStream ms = new MemoryStream();
+            byte[] buffer = new byte[65536];
+            IntPtr read = Marshal.AllocHGlobal(sizeof(int));
+            try
+            {
+                while (true)
+                {
+                    stream.Read(buffer, buffer.Length, read);
+                    int n = Marshal.ReadInt32(read);
+                    if (n <= 0)
+                        break;
+                    ms.Write(buffer, 0, n);
+                }
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(read);
+            }
+            return ms.ToArray();
         }
 
         virtual public Image GetFileThumbnailFromStream(Stream inFile)

@@ -16,6 +16,28 @@ namespace DwgDocumentMgr
                 Text = value;
             }
         }
+
+        public virtual string Tag
+        {
+            get { return GetObject().GetString(2, ""); }
+            set { GetObject().SetString(2, value); }
+        }
+
+        /// <summary>
+        /// Bit 1 of the attribute flags (code 70).
+        /// </summary>
+        public virtual bool IsInvisible
+        {
+            get { return (GetObject().GetInt(70) & 1) != 0; }
+        }
+
+        /// <summary>
+        /// Bit 2 of the attribute flags (code 70).
+        /// </summary>
+        public virtual bool IsConstant
+        {
+            get { return (GetObject().GetInt(70) & 2) != 0; }
+        }
     }
 
 }

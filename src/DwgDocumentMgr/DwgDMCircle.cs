@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DwgDirect_Kernel_CLR;
 
 namespace DwgDocumentMgr
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using DwgDirect_Kernel_CLR;
 
 namespace DwgDocumentMgr
 {
@@ -8,6 +7,16 @@ namespace DwgDocumentMgr
     public class DwgDMColor : IDwgDMColor, IDisposable
     {
         private readonly ColorHandle _color;
+
+        /// <summary>
+        /// A new colour is ByLayer.
+        /// </summary>
+        public unsafe DwgDMColor()
+        {
+            OdCmColor* c = (OdCmColor*)Marshal.AllocHGlobal(sizeof(OdCmColor));
+            c->color.RGBM = (uint)DwgDMColorMethod.ByLayer << 24;
+            this._color = new ColorHandle(c);
+        }
 
         internal unsafe OdCmColor* GetColorPointer()
         {

@@ -1,5 +1,4 @@
 using System;
-using PInvokeProject.Interop;
 
 namespace DwgDocumentMgr
 {
@@ -18,6 +17,45 @@ namespace DwgDocumentMgr
         /// <param name="extend">Boolean enabling or not to reach the point by extending the object.</param>
         /// <returns>Closest IPoint</returns>
       public abstract IDwgDMPoint GetClosestPointTo(IDwgDMPoint point, bool extend);
+
+        /// <summary>
+        /// The closest point on the curve, as the kernel computes it.
+        /// </summary>
+        protected unsafe IDwgDMPoint ClosestPoint(IDwgDMPoint point, bool extend)
+        {
+            return new DwgDMPoint(DbGeometry.ClosestPoint(GetObject(), *((DwgDMPoint)point).getdb(), extend));
+        }
+
+        public virtual IDwgDMPoint GetPointAtParam(double param)
+        {
+            return new DwgDMPoint(DbGeometry.PointAtParam(GetObject(), param));
+        }
+
+        public virtual double StartParam
+        {
+            get { return DbGeometry.StartParam(GetObject()); }
+        }
+
+        public virtual double EndParam
+        {
+            get { return DbGeometry.EndParam(GetObject()); }
+        }
+
+        /// <summary>
+        /// The curve's normal (code 210) as a new vector.
+        /// </summary>
+        protected IDwgDMVector NormalVector()
+        {
+            OdGePoint3d n = DbGeometry.Normal(GetObject());
+            DwgDMVector v = new DwgDMVector();
+            v.Set(n.x, n.y, n.z);
+            return v;
+        }
+
+        protected void SetNormal(IDwgDMVector normal)
+        {
+            GetObject().SetPoint(210, DbGeometry.Pt(normal.X, normal.Y, normal.Z));
+        }
 
 
     

@@ -13,5 +13,13 @@ namespace DwgDocumentMgr
         }
 
         public DwgDMDictionary() : base() { }
+
+        /// <summary>
+        /// The dictionary's objects that have a wrapper class, in order.
+        /// </summary>
+        public virtual IDwgDMObject[] Elements
+        {
+            get { return DwgDMFactory.WrapAll<IDwgDMObject>(GetObject().Children); }
+        }
     }
 }

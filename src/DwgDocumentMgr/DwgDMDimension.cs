@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using PInvokeProject.Interop;
 
 namespace DwgDocumentMgr
 {
@@ -10,6 +9,12 @@ namespace DwgDocumentMgr
     /// </summary>
     internal abstract class DwgDMDimension : DwgDMEntity, IDwgDMDimension
     {
+        public virtual IDwgDMPoint TextPosition
+        {
+            get { return GetPoint(11); }
+            set { SetPoint(11, value); }
+        }
+
         /// <summary>
         /// Return an array of type Grips for this entity.
         /// </summary>

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using stdole;
 using System.Runtime.InteropServices;
 namespace DwgDocumentMgr
@@ -13,6 +14,61 @@ namespace DwgDocumentMgr
         internal event DocumentClosingHandler DocumentClosing;
 
         private DwgDMApplication _app;
+
+        internal DwgDMDocument(DwgDMApplication app, DbDatabase db)
+            : base(new xv(db))
+        {
+            this._app = app;
+        }
+
+        /// <summary>
+        /// The drawing; null once the document is closed.
+        /// </summary>
+        internal DbDatabase Database
+        {
+            get { return (DbDatabase)GetObject(); }
+        }
+
+        /// <summary>
+        /// The version of the file the drawing was read from, or last saved as.
+        /// </summary>
+        virtual public DwgDMFileVersion FileVersion
+        {
+            get { return Module1.ToDwgDMFileVersion(DbHostAppServices.VersionOf(Database.AcadVer)); }
+        }
+
+        /// <summary>
+        /// Writes the drawing to inFileName in inVersion; unless saving a copy, the drawing then
+        /// takes that file's version. False for a version that cannot be written.
+        /// </summary>
+        bool SaveDocumentHelper(string inFileName, DwgDMFileVersion inVersion, bool copy)
+        {
+            string acadver = DbHostAppServices.AcadVerOf(Module1.ToDwgVersion(inVersion));
+            if (acadver == null)
+                return false;
+            using (FileStream fs = File.Create(inFileName))
+            {
+                _app.Services.WriteFile(Database, fs, acadver);
+            }
+            if (!copy)
+                Database.AcadVer = acadver;
+            return true;
+        }
+
+        virtual public unsafe IDwgDMDocumentSummaryInfo SummaryInfo
+        {
+            get
+            {
+                DbSummaryInfo* si = (DbSummaryInfo*)Marshal.AllocHGlobal(sizeof(DbSummaryInfo));
+                si->database = GCHandle.ToIntPtr(GCHandle.Alloc(Database));
+                return new DwgDMDocumentSummaryInfo(new SummaryInfoHandle(si));
+            }
+        }
+
+        virtual public IDwgDMLayoutDictionary LayoutDictionary
+        {
+            get { return (IDwgDMLayoutDictionary)DwgDMFactory.CreateObjectByName("DwgDMLayoutDictionary", Database.LayoutDictionary); }
+        }
 
         virtual public IUnknown GetDissectionListStream()
         {

@@ -1,24 +1,23 @@
 using System;
 using System.Runtime.InteropServices;
-using DwgDirect_Kernel_CLR;
 using stdole;
 namespace DwgDocumentMgr
 {
     /// <summary>
-    /// Empty marker COM interface shared by the entity types.
+    /// COM interface shared by the entity types: their grips and object snap points.
     /// </summary>
     [Guid("07C423B6-327F-435d-8BD4-0DF327204D00")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
     public interface IDwgDMEntity
     {
+        IDwgDMGrip[] GetGrips();
+        IDwgDMPoint[] GetOsnapPoints(DwgDMOsnapMode osmode, IDwgDMPoint pickpoint, IDwgDMPoint lastpoint);
     }
 
-    [Guid("32012B02-C503-470a-AC86-ED56BABB1FE5")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface IDwgDMArc : IDwgDMCurve
+    public partial interface IDwgDMArc : IDwgDMCurve
     {
         double StartAngleRadians { get ; set; }
-        IDwgDMVector Normal { [return: MarshalAs(UnmanagedType.Interface)] get ; set; }
         double EndAngleRadians { get ; set; }
         /// <summary>
         /// Get and Set read or write both angles, in radians, in one call.
@@ -27,4 +26,13 @@ namespace DwgDocumentMgr
         void Set(double inStartAngleRadians, double inEndAngleRadians);
     }
 
+    /// <summary>
+    /// Base of the entity wrappers; each entity class gives its own grips and snap points.
+    /// </summary>
+    internal abstract class DwgDMEntity : DwgDMObject, IDwgDMEntity
+    {
+        public abstract IDwgDMGrip[] GetGrips();
+
+        public abstract IDwgDMPoint[] GetOsnapPoints(DwgDMOsnapMode osmode, IDwgDMPoint pickpoint, IDwgDMPoint lastpoint);
+    }
 }

@@ -1,11 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
-using RecentCADMgr;
-using RecentCADMgr.CommonCAD;
-using JalraFenTransactionMgrLib;
-using OpenDesignTransaction;
 
 
 namespace DwgDocumentMgr
@@ -64,6 +62,60 @@ namespace DwgDocumentMgr
         public T CreateObject<T>()
         {
             return (T)(object)CreateObjectByName(typeof(T).Name);
+        }
+
+        /// <summary>
+        /// Makes a new object of the class that the simple name names; an interface name IDwgDMX
+        /// names the class DwgDMX. null when no class has that name.
+        /// </summary>
+        public virtual object CreateObjectByName(string name)
+        {
+            return CreateObjectByName(name, null);
+        }
+
+        /// <summary>
+        /// With a kernel object, the class is made around it: through its (xv) constructor where
+        /// it has one, else made without arguments and then given the object.
+        /// </summary>
+        internal static object CreateObjectByName(string name, DbObject obj)
+        {
+            if (name.StartsWith("IDwgDM"))
+                name = name.Substring(1);
+            Type type = typeof(DwgDMFactory).Assembly.GetType("DwgDocumentMgr." + name);
+            if (type == null || type.IsAbstract || type.IsInterface)
+                return null;
+            if (obj == null)
+                return Activator.CreateInstance(type, true);
+            ConstructorInfo ctor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[] { typeof(xv) }, null);
+            if (ctor != null)
+                return ctor.Invoke(new object[] { new xv(obj) });
+            DwgDMObject wrapper = (DwgDMObject)Activator.CreateInstance(type, true);
+            wrapper._db = new xv(obj);
+            return wrapper;
+        }
+
+        /// <summary>
+        /// The wrapper of a drawing's object, by its kernel class name; null for an object whose
+        /// class has no wrapper class.
+        /// </summary>
+        internal static DwgDMObject Wrap(DbObject obj)
+        {
+            return obj == null ? null : CreateObjectByName(Module1.ToDwgDMName(obj.ClassName), obj) as DwgDMObject;
+        }
+
+        /// <summary>
+        /// The wrappers of objs that have a wrapper class, as T.
+        /// </summary>
+        internal static T[] WrapAll<T>(IEnumerable<DbObject> objs) where T : class
+        {
+            List<T> result = new List<T>();
+            foreach (DbObject obj in objs)
+            {
+                T wrapper = Wrap(obj) as T;
+                if (wrapper != null)
+                    result.Add(wrapper);
+            }
+            return result.ToArray();
         }
 
         #endregion

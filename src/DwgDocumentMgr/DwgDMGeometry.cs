@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using DwgDirect_Kernel_CLR;
 
 namespace DwgDocumentMgr
 {
@@ -43,6 +42,17 @@ namespace DwgDocumentMgr
 	public class DwgDMVector: IDisposable, IDwgDMVector
 	{
 		readonly Vector3dHandle _vec;
+
+		public unsafe DwgDMVector()
+		{
+			OdGeVector3d* v = (OdGeVector3d*)Marshal.AllocHGlobal(sizeof(OdGeVector3d));
+			this._vec = new Vector3dHandle(Module1.ZeroVector3d(v));
+		}
+
+		internal unsafe DwgDMVector(OdGeVector3d v) : this()
+		{
+			Module1.AssignVector3d(this._vec.GetRef(), &v);
+		}
 		
 		/// <summary>
 		/// The raw pointer is null once the vector has been disposed.
@@ -117,4 +127,93 @@ namespace DwgDocumentMgr
 		}
 	}
 
+	/// <summary>
+	/// A point whose coordinates live in a native OdGePoint3d, as a vector's do in OdGeVector3d.
+	/// </summary>
+	[Guid("3C5B1E0D-7A0F-4c11-9D2E-6F1B8A4C2D70")]
+	public class DwgDMPoint: IDisposable, IDwgDMPoint
+	{
+		unsafe OdGePoint3d* _pt;
+
+		public unsafe DwgDMPoint()
+		{
+			this._pt = Module1.ZeroPoint3d((OdGePoint3d*)Marshal.AllocHGlobal(sizeof(OdGePoint3d)));
+		}
+
+		internal unsafe DwgDMPoint(OdGePoint3d p) : this()
+		{
+			Module1.AssignPoint3d(this._pt, &p);
+		}
+
+		~DwgDMPoint()
+		{
+			Dispose(false);
+		}
+
+		/// <summary>
+		/// The native point; null once the point has been disposed.
+		/// </summary>
+		internal unsafe OdGePoint3d* getdb()
+		{
+			return this._pt;
+		}
+
+		virtual public unsafe double X {
+			get{ return this._pt->x; }
+			set{ this._pt->x = value; }
+		}
+
+		virtual public unsafe double Y {
+			get{ return this._pt->y; }
+			set{ this._pt->y = value; }
+		}
+
+		virtual public unsafe double Z {
+			get{ return this._pt->z; }
+			set{ this._pt->z = value; }
+		}
+
+		virtual public unsafe void Set(double inX, double inY, double inZ)
+		{
+			Module1.SetPoint3d(this._pt, inX, inY, inZ);
+		}
+
+		virtual public void Get(ref double outX, ref double outY, ref double outZ)
+		{
+			outX = this.X;
+			outY = this.Y;
+			outZ = this.Z;
+		}
+
+		virtual public unsafe double DistanceTo(IDwgDMPoint inPoint)
+		{
+			OdGeVector3d d;
+			Module1.SubtractPoints3d(this._pt, &d, ((DwgDMPoint)inPoint).getdb());
+			return Module1.ntq(&d);
+		}
+
+		virtual public unsafe IDwgDMPoint MidpointTo(IDwgDMPoint inPoint)
+		{
+			OdGePoint3d sum;
+			DwgDMPoint mid = new DwgDMPoint();
+			Module1.AddVectorToPoint(this._pt, &sum, Module1.AsVector3d(((DwgDMPoint)inPoint).getdb()));
+			Module1.ScalePoint(&sum, mid.getdb(), 2.0);
+			return mid;
+		}
+
+		virtual protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (this._pt != null)
+			{
+				Module1.delete(this._pt);
+				this._pt = null;
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+		}
+	}
 }

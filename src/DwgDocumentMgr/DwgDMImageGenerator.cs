@@ -21,6 +21,21 @@ namespace DwgDocumentMgr
 	{
 		readonly ImageGeneratorHandle _imggen;
         public void NoOp() { }
+
+		virtual public void AddObject(IDwgDMObject inObject)
+		{
+			throw new NotImplementedException();
+		}
+
+		virtual public void AddObjects(IDwgDMObject[] inObjects)
+		{
+			throw new NotImplementedException();
+		}
+
+		virtual public stdole.IPicture GenerateImage(int inWidth, int inHeight)
+		{
+			throw new NotImplementedException();
+		}
 		/// <summary>
 		/// Only explicit disposal releases the native generator here; on finalization
 		/// ImageGeneratorHandle's own finalizer does it.

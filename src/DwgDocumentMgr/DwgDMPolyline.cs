@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PInvokeProject.Interop;
 
 namespace DwgDocumentMgr
 {
@@ -36,6 +35,16 @@ namespace DwgDocumentMgr
             List<IDwgDMGrip> grips = new List<IDwgDMGrip>();
  
             return grips.ToArray();
+        }
+
+        /// <summary>
+        /// No snap points for this polyline: every mode returns an empty array.
+        /// </summary>
+        public override IDwgDMPoint[] GetOsnapPoints(DwgDMOsnapMode osmode, IDwgDMPoint pickpoint, IDwgDMPoint lastpoint)
+        {
+            List<IDwgDMPoint> points = new List<IDwgDMPoint>();
+
+            return points.ToArray();
         }
  
         

@@ -1,4 +1,3 @@
-using DwgDirect_Kernel_CLR;
 using stdole;
 
 namespace DwgDocumentMgr

@@ -1,5 +1,4 @@
 using stdole;
-using DwgDirect_Kernel_CLR;
 using System.Collections.Generic;
 
 namespace DwgDocumentMgr

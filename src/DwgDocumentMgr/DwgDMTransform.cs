@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using JalraFenTransactionMgrLib;
-using OpenDesignTransaction;
 
 
 namespace DwgDocumentMgr
@@ -17,6 +15,15 @@ namespace DwgDocumentMgr
         /// disposes it.
         /// </summary>
         private readonly Matrix3dHandle _xf;
+
+        /// <summary>
+        /// A new transform is the identity.
+        /// </summary>
+        public unsafe DwgDMTransform()
+        {
+            OdGeMatrix3d* m = (OdGeMatrix3d*)Marshal.AllocHGlobal(sizeof(OdGeMatrix3d));
+            _xf = new Matrix3dHandle(OdGeMatrix3d.setToIdentity(m));
+        }
 
         /// <summary>
         /// method GetMatrixPointer

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using DwgDirect_Kernel_CLR;
 using System.Xml.Xsl;
 using stdole;
 
