@@ -96,6 +96,8 @@ internal static class DbGeometry
         int p = o.GetInt(71, 3);
         List<double> knots = o.GetDoubles(40), weights = o.GetDoubles(41);
         int n = o.Count(10);
+        if (knots.Count < n + p + 1)
+            return o.GetPoint(10);
         int k = p;
         while (k < n - 1 && t >= knots[k + 1])
             k++;
@@ -146,7 +148,8 @@ internal static class DbGeometry
         }
     }
 
-    /// <summary>Samples the parameter range, then narrows in on the nearest sample.</summary>
+    /// <summary>Samples the parameter range for the nearest point, then finds by bisection the
+    /// parameter beside it where the tangent is square to the way to p.</summary>
     static OdGePoint3d ClosestByParam(DbObject o, OdGePoint3d p, bool extend)
     {
         double lo = StartParam(o), hi = EndParam(o);
@@ -155,23 +158,30 @@ internal static class DbGeometry
             lo = 0;
             hi = 2 * Math.PI;
         }
-        const int samples = 360;
-        double best = lo, step = (hi - lo) / samples;
-        for (int round = 0; round < 30; round++)
+        const int samples = 720;
+        double best = lo, bestDist = double.MaxValue, step = (hi - lo) / samples;
+        for (int i = 0; i <= samples; i++)
         {
-            double from = Math.Max(lo, best - step), to = Math.Min(hi, best + step);
-            if (round == 0) { from = lo; to = hi; }
-            double bestDist = double.MaxValue, at = from, inc = (to - from) / samples;
-            for (int i = 0; i <= samples; i++, at += inc)
+            double dist = Length(Sub(p, PointAtParam(o, lo + step * i)));
+            if (dist < bestDist)
             {
-                double dist = Length(Sub(p, PointAtParam(o, at)));
-                if (dist < bestDist)
-                {
-                    bestDist = dist;
-                    best = at;
-                }
+                bestDist = dist;
+                best = lo + step * i;
             }
-            step = inc;
+        }
+        Func<double, double> slope = t => Dot(Sub(PointAtParam(o, t), p), Sub(PointAtParam(o, t + 1e-6), PointAtParam(o, t - 1e-6)));
+        double a = Math.Max(lo, best - step), b = Math.Min(hi, best + step);
+        if (slope(a) < 0 && slope(b) > 0)
+        {
+            for (int i = 0; i < 60; i++)
+            {
+                double m = (a + b) / 2;
+                if (slope(m) < 0)
+                    a = m;
+                else
+                    b = m;
+            }
+            best = (a + b) / 2;
         }
         return PointAtParam(o, best);
     }
