@@ -106,6 +106,8 @@ internal struct xv
 internal class DbObject
 {
     internal string ClassName;
+    /// <summary>The DXF type the object was read as, null for an object made here.</summary>
+    internal string DxfType;
     internal string Handle;
     internal DbObject Owner;
     internal List<KeyValuePair<int, string>> Data = new List<KeyValuePair<int, string>>();
@@ -255,7 +257,7 @@ internal class DbDatabase : DbObject
         Claim(obj);
     }
 
-    void Claim(DbObject obj)
+    internal void Claim(DbObject obj)
     {
         int h;
         if (obj.Handle == null)

@@ -82,7 +82,7 @@ namespace DwgDocumentMgr
             if (name.StartsWith("IDwgDM"))
                 name = name.Substring(1);
             Type type = typeof(DwgDMFactory).Assembly.GetType("DwgDocumentMgr." + name);
-            if (type == null || type.IsAbstract || type.IsInterface)
+            if (type == null || type.IsAbstract || type.IsInterface || (obj != null && !typeof(DwgDMObject).IsAssignableFrom(type)))
                 return null;
             if (obj == null)
                 return Activator.CreateInstance(type, true);
