@@ -30,6 +30,11 @@ internal class ImageGeneratorHandle : IDisposable
         m_ptr = null;
     }
 
+    public unsafe DWGImageGenerator* GetRef()
+    {
+        return m_ptr;
+    }
+
     public unsafe void Reset(DWGImageGenerator* ptr)
     {
         Release();

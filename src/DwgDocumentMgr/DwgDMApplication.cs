@@ -132,12 +132,20 @@ namespace DwgDocumentMgr
 
         virtual public stdole.IPicture GetFileThumbnail(string FileName)
         {
-            throw new NotImplementedException();
+            using (FileStream fs = File.OpenRead(FileName))
+            {
+                return ToPicture(GetFileThumbnailFromStream(fs));
+            }
         }
 
         virtual public stdole.IPicture GetFileThumbnail2(IStream inFile)
         {
-            throw new NotImplementedException();
+            return ToPicture(GetFileThumbnailFromStream(new MemoryStream(ReadAll(inFile))));
+        }
+
+        static stdole.IPicture ToPicture(Image image)
+        {
+            return image == null ? null : new OlePicture((Bitmap)image);
         }
 
         /// <summary>
@@ -166,9 +174,33 @@ namespace DwgDocumentMgr
             return ms.ToArray();
         }
 
+        /// <summary>
+        /// The drawing's thumbnail, null for a drawing without one.
+        /// </summary>
         virtual public Image GetFileThumbnailFromStream(Stream inFile)
         {
-            throw new Exception("NYI");
+            byte[] dib = Services.ReadFile(inFile).Thumbnail;
+            if (dib == null)
+                return null;
+            // The thumbnail is a device-independent bitmap: a bitmap file without its 14-byte
+            // file header, which goes first, pointing past the info header and colour table.
+            int bitCount = BitConverter.ToInt16(dib, 14), colours = BitConverter.ToInt32(dib, 32);
+            if (colours == 0 && bitCount <= 8)
+                colours = 1 << bitCount;
+            MemoryStream bmp = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(bmp);
+            w.Write((byte)'B');
+            w.Write((byte)'M');
+            w.Write(14 + dib.Length);
+            w.Write(0);
+            w.Write(14 + BitConverter.ToInt32(dib, 0) + colours * 4);
+            w.Write(dib);
+            w.Flush();
+            bmp.Position = 0;
+            using (Image image = Image.FromStream(bmp))
+            {
+                return new Bitmap(image);
+            }
         }
 
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using stdole;
 
@@ -22,19 +23,39 @@ namespace DwgDocumentMgr
 		readonly ImageGeneratorHandle _imggen;
         public void NoOp() { }
 
+
+		public unsafe DwgDMImageGenerator()
+		{
+			DWGImageGenerator* ig = (DWGImageGenerator*)Marshal.AllocHGlobal(sizeof(DWGImageGenerator));
+			ig->objects = GCHandle.ToIntPtr(GCHandle.Alloc(new List<DbObject>()));
+			this._imggen = new ImageGeneratorHandle(ig);
+		}
+
+		/// <summary>
+		/// The objects to draw, which the native generator holds.
+		/// </summary>
+		unsafe List<DbObject> Objects
+		{
+			get { return (List<DbObject>)GCHandle.FromIntPtr(this._imggen.GetRef()->objects).Target; }
+		}
+
 		virtual public void AddObject(IDwgDMObject inObject)
 		{
-			throw new NotImplementedException();
+			Objects.Add(((DwgDMObject)inObject).GetObject());
 		}
 
 		virtual public void AddObjects(IDwgDMObject[] inObjects)
 		{
-			throw new NotImplementedException();
+			foreach (IDwgDMObject obj in inObjects)
+				AddObject(obj);
 		}
 
+		/// <summary>
+		/// Draws the added objects' geometry, fitted, on a picture of the size asked.
+		/// </summary>
 		virtual public stdole.IPicture GenerateImage(int inWidth, int inHeight)
 		{
-			throw new NotImplementedException();
+			return new OlePicture(DbRenderer.Draw(Objects, inWidth, inHeight));
 		}
 		/// <summary>
 		/// Only explicit disposal releases the native generator here; on finalization
