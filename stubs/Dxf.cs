@@ -280,17 +280,12 @@ internal class DbHostAppServices
     static void WriteEntity(Action<int, string> put, DbObject e)
     {
         string type = e.DxfType;
+        foreach (KeyValuePair<string, string> kv in Classes)
+            if (type == null && kv.Value == e.ClassName)
+                type = kv.Key;
         if (type == null)
-        {
-            type = e.ClassName.EndsWith("Dimension") && e.ClassName != "AcDbArcDimension" && e.ClassName != "AcDbRadialDimensionLarge" ? "DIMENSION" : null;
-            foreach (KeyValuePair<string, string> kv in Classes)
-                if (kv.Value == e.ClassName)
-                    type = kv.Key;
-        }
-        if (type == "DIMENSION" && e.DxfType == null)
-            WriteObject(put, e, type, new[] { "AcDbEntity", "AcDbDimension", e.ClassName });
-        else
-            WriteObject(put, e, type ?? e.ClassName.Replace("AcDb", "").ToUpperInvariant(), new[] { "AcDbEntity", e.ClassName });
+            type = e.ClassName.EndsWith("Dimension") ? "DIMENSION" : e.ClassName.Replace("AcDb", "").ToUpperInvariant();
+        WriteObject(put, e, type, type == "DIMENSION" ? new[] { "AcDbEntity", "AcDbDimension", e.ClassName } : new[] { "AcDbEntity", e.ClassName });
         foreach (DbObject child in e.Children)
             WriteEntity(put, child);
     }

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 namespace DwgDocumentMgr
 {
     internal partial class DwgDMCircle
@@ -37,11 +34,7 @@ namespace DwgDocumentMgr
         /// </summary>
         public override IDwgDMGrip[] GetGrips()
         {
-            List<DwgDMGrip> grips = new List<DwgDMGrip>();
-            for (int i = 0; i < 4; i++)
-                grips.Add(new DwgDMGrip(GripType.Modify, GetPointAtParam(i * Math.PI / 2)));
-            grips.Add(new DwgDMGrip(GripType.Move, this.Center));
-            return grips.ToArray();
+            return QuarterGrips(this.Center);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace DwgDocumentMgr
 {
@@ -39,6 +40,18 @@ namespace DwgDocumentMgr
         public virtual double EndParam
         {
             get { return DbGeometry.EndParam(GetObject()); }
+        }
+
+        /// <summary>
+        /// Modify grips at the parameters 0, pi/2, pi and 3pi/2, and a Move grip at center.
+        /// </summary>
+        protected IDwgDMGrip[] QuarterGrips(IDwgDMPoint center)
+        {
+            List<DwgDMGrip> grips = new List<DwgDMGrip>();
+            for (int i = 0; i < 4; i++)
+                grips.Add(new DwgDMGrip(GripType.Modify, GetPointAtParam(i * Math.PI / 2)));
+            grips.Add(new DwgDMGrip(GripType.Move, center));
+            return grips.ToArray();
         }
 
         /// <summary>

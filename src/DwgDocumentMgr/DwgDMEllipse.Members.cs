@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 namespace DwgDocumentMgr
 {
     internal partial class DwgDMEllipse
@@ -16,7 +13,7 @@ namespace DwgDocumentMgr
         /// </summary>
         public virtual bool IsClosed
         {
-            get { return EndParam - StartParam >= 2 * Math.PI - 1e-10; }
+            get { return EndParam - StartParam >= 2 * System.Math.PI - 1e-10; }
         }
 
         public override IDwgDMPoint GetClosestPointTo(IDwgDMPoint point, bool extend)
@@ -29,11 +26,7 @@ namespace DwgDocumentMgr
         /// </summary>
         public override IDwgDMGrip[] GetGrips()
         {
-            List<DwgDMGrip> grips = new List<DwgDMGrip>();
-            for (int i = 0; i < 4; i++)
-                grips.Add(new DwgDMGrip(GripType.Modify, GetPointAtParam(i * Math.PI / 2)));
-            grips.Add(new DwgDMGrip(GripType.Move, this.Center));
-            return grips.ToArray();
+            return QuarterGrips(this.Center);
         }
     }
 }
