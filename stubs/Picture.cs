@@ -1,6 +1,7 @@
 // Stand-in for the OLE picture that Windows makes around a bitmap (OleCreatePictureIndirect),
 // which cannot be had here: a stdole.IPicture holding a System.Drawing.Bitmap, with the
-// bitmap's handle, type and size (in HIMETRIC units, as OLE gives them).
+// bitmap's handle, type and size (in HIMETRIC units, as OLE gives them for a bitmap picture:
+// pixels at the screen's 96 logical dots an inch).
 using System;
 using System.Drawing;
 
@@ -19,8 +20,8 @@ internal class OlePicture : stdole.IPicture
     public int Handle { get { return unchecked((int)_hbitmap.ToInt64()); } }
     public int hPal { get { return 0; } set { } }
     public short Type { get { return PICTYPE_BITMAP; } }
-    public int Width { get { return (int)Math.Round(Bitmap.Width * 2540.0 / Bitmap.HorizontalResolution); } }
-    public int Height { get { return (int)Math.Round(Bitmap.Height * 2540.0 / Bitmap.VerticalResolution); } }
+    public int Width { get { return (int)Math.Round(Bitmap.Width * 2540.0 / 96); } }
+    public int Height { get { return (int)Math.Round(Bitmap.Height * 2540.0 / 96); } }
     public int CurDC { get { return 0; } }
     public bool KeepOriginalFormat { get; set; }
     public int Attributes { get { return 0; } }

@@ -28,6 +28,9 @@ public class PictureTests
     {
         stdole.IPicture picture = _app.GetFileThumbnail(Thumbnail);
         Assert.Equal(1, picture.Type);
+        // HIMETRIC at 96 dots an inch: 4 x 2 pixels are 105.8 x 52.9 hundredths of a millimetre.
+        Assert.Equal(106, picture.Width);
+        Assert.Equal(53, picture.Height);
         AssertThumbnailPixels(BitmapOf(picture));
         AssertThumbnailPixels(BitmapOf(_app.GetFileThumbnail2(new ComStream(File.ReadAllBytes(Thumbnail)))));
         using (FileStream fs = File.OpenRead(Thumbnail))
