@@ -230,7 +230,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Allocates a 288-byte control record and opens the path with flag 32768, which is binary mode
-	/// in the C runtime. The return is null if either step fails.
+	/// in the C runtime. The return is null if either step, or a block buffer allocation, fails.
 	/// </summary>
 	internal unsafe static void* odior_fopen(void* path)
 	{
@@ -273,11 +273,11 @@ internal partial class Module1
 			{
 				void* ptr2 = malloc((uint)odioblocksize);
 				*(int*)((IntPtr)ptr + (i + 2) * 16) = (int)ptr2;
-				// When an allocation fails the record is closed and freed here, but the loop and
-				// the code after it keep using ptr.
+				// When an allocation fails the record is closed and freed, and the open fails.
 				if (ptr2 == null)
 				{
 					odior_fclose(ptr);
+					return null;
 				}
 				ODIO_FILESTRU* ptr3 = (ODIO_FILESTRU*)((IntPtr)ptr + i * 16);
 				*(short*)((IntPtr)ptr3 + 40) = 0;
@@ -423,9 +423,13 @@ internal partial class Module1
 				_lseek(*(int*)((IntPtr)f + 8), offset, 0);
 			}
 			count = (short)_read(*(int*)((IntPtr)f + 8), (void*)*(int*)block, (uint)odioblocksize);
+			// The _read call returns -1 on failure, and the loop repeats once with a fresh seek. A
+			// retry that fails too reads as zero bytes, which sets the EOF flag below.
+			if (count == -1 && retry)
+			{
+				count = 0;
+			}
 			*(short*)((IntPtr)block + 8) = count;
-			// The _read call returns -1 on failure, and the loop repeats with a fresh seek until
-			// the read returns a count. A read that keeps failing never ends the loop.
 			if (count != -1)
 			{
 				break;
