@@ -38,7 +38,7 @@ namespace DwgDocumentMgr
 		bool IsOverlaps( [MarshalAs(UnmanagedType.Interface)] IDwgDMBoundingBox OtherBoundingBox);
 	}
 
-	[Guid("A1CFE458-E252-45c9-87EC-8F8E046A7233")]
+	[Guid("55B0139D-A1F3-4ec6-91F3-6BBE68047F09")]
 	public class DwgDMVector: IDisposable, IDwgDMVector
 	{
 		readonly Vector3dHandle _vec;
