@@ -127,29 +127,24 @@ namespace DwgDocumentMgr
             get
             {
                 string retVal = null;
-                // Maps the numeric version to a release name, e.g. 9 + 14 = 23 gives "AutoCAD
-                // 2000/2000i/2002". Empty cases and values outside 9 to 27 return null.
-                switch ((int)FileVersion)
+                // Maps the version to a release name, e.g. vAC15 gives "AutoCAD 2000/2000i/2002".
+                // Other values return null.
+                switch (FileVersion)
                 {
-                    case 9 + 0:
-                    case 9 + 1: retVal = "AutoCAD 2.5"; break;
-                    case 9 + 2: retVal = "AutoCAD 9"; break;
-                    case 9 + 3: break;
-                    case 9 + 4: retVal = "AutoCAD 10"; break;
-                    case 9 + 5: break;
-                    case 9 + 6: break;
-                    case 9 + 7: retVal = "AutoCAD 11/12"; break;
-                    case 9 + 8: break;
-                    case 9 + 9: break;
-                    case 9 + 10: retVal = "AutoCAD 13"; break;
-                    case 9 + 11: retVal = "AutoCAD 14 Beta"; break;
-                    case 9 + 12: retVal = "AutoCAD 14"; break;
-                    case 9 + 13: retVal = "AutoCAD 2000 Beta/2000i Beta/2002 Beta"; break;
-                    case 9 + 14: retVal = "AutoCAD 2000/2000i/2002"; break;
-                    case 9 + 15: retVal = "AutoCAD 2004 Beta/2005 Beta/2006 Beta"; break;
-                    case 9 + 16: retVal = "AutoCAD 2004/2005/2006"; break;
-                    case 9 + 17: retVal = "AutoCAD 2007 Beta"; break;
-                    case 9 + 18: retVal = "AutoCAD 2007/2008/2009"; break;
+                    case DwgDMFileVersion.vAC025:
+                    case DwgDMFileVersion.vAC026: retVal = "AutoCAD 2.5"; break;
+                    case DwgDMFileVersion.vAC09: retVal = "AutoCAD 9"; break;
+                    case DwgDMFileVersion.vAC10: retVal = "AutoCAD 10"; break;
+                    case DwgDMFileVersion.vAC12: retVal = "AutoCAD 11/12"; break;
+                    case DwgDMFileVersion.vAC13: retVal = "AutoCAD 13"; break;
+                    case DwgDMFileVersion.vAC14beta: retVal = "AutoCAD 14 Beta"; break;
+                    case DwgDMFileVersion.vAC14: retVal = "AutoCAD 14"; break;
+                    case DwgDMFileVersion.vAC15beta: retVal = "AutoCAD 2000 Beta/2000i Beta/2002 Beta"; break;
+                    case DwgDMFileVersion.vAC15: retVal = "AutoCAD 2000/2000i/2002"; break;
+                    case DwgDMFileVersion.vAC18beta: retVal = "AutoCAD 2004 Beta/2005 Beta/2006 Beta"; break;
+                    case DwgDMFileVersion.vAC18: retVal = "AutoCAD 2004/2005/2006"; break;
+                    case DwgDMFileVersion.vAC21beta: retVal = "AutoCAD 2007 Beta"; break;
+                    case DwgDMFileVersion.vAC21: retVal = "AutoCAD 2007/2008/2009"; break;
                 }
                 return retVal;
             }
