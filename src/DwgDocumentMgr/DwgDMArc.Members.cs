@@ -70,7 +70,7 @@ namespace DwgDocumentMgr
         /// </summary>
         public virtual unsafe void Set(IDwgDMPoint pt1, IDwgDMPoint pt2, IDwgDMPoint pt3)
         {
-            DbGeometry.SetArcThrough(GetObject(), *((DwgDMPoint)pt1).getdb(), *((DwgDMPoint)pt2).getdb(), *((DwgDMPoint)pt3).getdb());
+            DbGeometry.SetArcThrough(GetObject(), *((DwgDMPoint)pt1).GetPointPointer(), *((DwgDMPoint)pt2).GetPointPointer(), *((DwgDMPoint)pt3).GetPointPointer());
         }
 
         public override IDwgDMPoint GetClosestPointTo(IDwgDMPoint point, bool extend)

@@ -35,8 +35,7 @@ namespace DwgDocumentMgr
             {
                 return false;
             }
-            OdCmColor* otherColor = other._color.GetRef();
-            return Module1.nvg(this._color.GetRef(), otherColor);
+            return Module1.nvg(this._color.GetRef(), other._color.GetRef());
         }
 
         virtual public unsafe bool IsNone

@@ -24,7 +24,7 @@ namespace DwgDocumentMgr
         /// </summary>
         protected unsafe IDwgDMPoint ClosestPoint(IDwgDMPoint point, bool extend)
         {
-            return new DwgDMPoint(DbGeometry.ClosestPoint(GetObject(), *((DwgDMPoint)point).getdb(), extend));
+            return new DwgDMPoint(DbGeometry.ClosestPoint(GetObject(), *((DwgDMPoint)point).GetPointPointer(), extend));
         }
 
         public virtual IDwgDMPoint GetPointAtParam(double param)

@@ -47,11 +47,8 @@ namespace DwgDocumentMgr
             if (this._theapp != null)
                 return this._theapp;
 
-             DwgDMApplication theapp = new DwgDMApplication();
-
-             this._theapp = theapp;
-
-            return theapp;
+            this._theapp = new DwgDMApplication();
+            return this._theapp;
             
         }
 

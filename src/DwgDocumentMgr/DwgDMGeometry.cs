@@ -153,7 +153,7 @@ namespace DwgDocumentMgr
 		/// <summary>
 		/// The native point; null once the point has been disposed.
 		/// </summary>
-		internal unsafe OdGePoint3d* getdb()
+		internal unsafe OdGePoint3d* GetPointPointer()
 		{
 			return this._pt;
 		}
@@ -188,7 +188,7 @@ namespace DwgDocumentMgr
 		virtual public unsafe double DistanceTo(IDwgDMPoint inPoint)
 		{
 			OdGeVector3d d;
-			Module1.SubtractPoints3d(this._pt, &d, ((DwgDMPoint)inPoint).getdb());
+			Module1.SubtractPoints3d(this._pt, &d, ((DwgDMPoint)inPoint).GetPointPointer());
 			return Module1.ntq(&d);
 		}
 
@@ -196,8 +196,8 @@ namespace DwgDocumentMgr
 		{
 			OdGePoint3d sum;
 			DwgDMPoint mid = new DwgDMPoint();
-			Module1.AddVectorToPoint(this._pt, &sum, Module1.AsVector3d(((DwgDMPoint)inPoint).getdb()));
-			Module1.ScalePoint(&sum, mid.getdb(), 2.0);
+			Module1.AddVectorToPoint(this._pt, &sum, Module1.AsVector3d(((DwgDMPoint)inPoint).GetPointPointer()));
+			Module1.ScalePoint(&sum, mid.GetPointPointer(), 2.0);
 			return mid;
 		}
 

@@ -45,7 +45,7 @@ namespace DwgDocumentMgr
 
         internal unsafe void SetPoint(int code, IDwgDMPoint point)
         {
-            GetObject().SetPoint(code, *((DwgDMPoint)point).getdb());
+            GetObject().SetPoint(code, *((DwgDMPoint)point).GetPointPointer());
         }
 
         /// <summary>

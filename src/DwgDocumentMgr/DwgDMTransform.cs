@@ -62,7 +62,7 @@ namespace DwgDocumentMgr
             // DwgDMVector and DwgDMPoint types, or the casts throw.
             if (axis != null && origin != null)
             {
-                OdGeMatrix3d.setToRotation(_xf.GetRef(), angle, ((DwgDMVector)axis).GetVectorPointer(), ((DwgDMPoint)origin).getdb());
+                OdGeMatrix3d.setToRotation(_xf.GetRef(), angle, ((DwgDMVector)axis).GetVectorPointer(), ((DwgDMPoint)origin).GetPointPointer());
             }
         }
 
@@ -83,7 +83,7 @@ namespace DwgDocumentMgr
         {
             if (disposing)
             {
-                ((IDisposable)_xf).Dispose();
+                _xf.Dispose();
 
             }
         }
