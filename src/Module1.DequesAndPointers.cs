@@ -43,18 +43,9 @@ internal partial class Module1
     internal static unsafe int PointerRangeDistance(std.PointerRange* a, std.ConstPointerRange* _Right)
     {
         uint num = *(uint*)a;
-        int num2;
-        if (num == 0U)
-        {
-            num2 = 0;
-        }
-        else
-        {
-            num2 = 1;
-        }
         // An iterator with no owning container, or two iterators from different containers, go to
         // the invalid-parameter handler before the subtraction.
-        if (num2 == 0 || ((num == *(uint*)_Right) ? 1 : 0) == 0)
+        if (num == 0U || num != *(uint*)_Right)
         {
             _invalid_parameter_noinfo();
         }
@@ -69,13 +60,11 @@ internal partial class Module1
     }
     internal static unsafe std._Nonscalar_ptr_iterator_tag NonscalarTagForRange(std.PointerRange* a, ElementPointer** b)
     {
-        std._Nonscalar_ptr_iterator_tag result = default;
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
     internal static unsafe std._Scalar_ptr_iterator_tag ScalarTagForNodes(std.ScalarTagSource* a, CEntityNode*** b)
     {
-        std._Scalar_ptr_iterator_tag result = default;
-        return result;
+        return default(std._Scalar_ptr_iterator_tag);
     }
     internal static unsafe ElementPointer* ConstPointerRangeBase(std.ConstPointerRange* _It)
     {
@@ -83,8 +72,7 @@ internal partial class Module1
     }
     internal static unsafe std._Nonscalar_ptr_iterator_tag NonscalarTagForConstRange(std.ConstPointerRange* a, ElementPointer** b)
     {
-        std._Nonscalar_ptr_iterator_tag result = default;
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
     internal static unsafe ulong* CheckedUInt64Base(ulong** _It)
     {
@@ -611,8 +599,7 @@ internal partial class Module1
     }
     internal static unsafe std._Scalar_ptr_iterator_tag ScalarTagForNodeSlots(ATL.NodeSlot*** a, ATL.NodeSlot*** b)
     {
-        std._Scalar_ptr_iterator_tag result = default;
-        return result;
+        return default(std._Scalar_ptr_iterator_tag);
     }
     internal static unsafe ATL.NodeSlot** CopyNodeSlotsChecked(ATL.NodeSlot** _First, ATL.NodeSlot** _Last, ATL.NodeSlot** _Dest, std.ArrayAllocator* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {

@@ -1099,20 +1099,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static std._Nonscalar_ptr_iterator_tag SelectNonscalarTag(ElementPointer** first, ElementPointer** last)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     internal static std._Undefined_move_tag SelectMoveTag(ElementPointer** iterator)
     {
-        std._Undefined_move_tag result = default(std._Undefined_move_tag);
-        return result;
+        return default(std._Undefined_move_tag);
     }
 
     internal static std._Scalar_ptr_iterator_tag SelectScalarTag(ulong** first, ulong** last)
     {
-        std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
-        return result;
+        return default(std._Scalar_ptr_iterator_tag);
     }
 
     internal static void DestroyU64RangeTagged(ulong* first, ulong* last, std.abp* allocator, std._Scalar_ptr_iterator_tag tag)

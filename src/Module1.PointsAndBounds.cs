@@ -65,9 +65,8 @@ internal partial class Module1
     {
         // Layout is min x,y,z at offsets 0/8/16 and max at 24/32/40. It is valid only when max >=
         // min on every axis, so a degenerate (flat) box still counts.
-        bool flag = (*(double*)((byte*)a + 24) >= *(double*)a && *(double*)((byte*)a + 32) >= *(double*)((byte*)a + 8)
+        return (*(double*)((byte*)a + 24) >= *(double*)a && *(double*)((byte*)a + 32) >= *(double*)((byte*)a + 8)
                      && *(double*)((byte*)a + 40) >= *(double*)((byte*)a + 16));
-        return flag;
     }
 
     /// <summary>
@@ -77,9 +76,9 @@ internal partial class Module1
     internal static unsafe OdGeExtents2d* ResetExtents2d(OdGeExtents2d* a)
     {
         *(double*)a = 1E+20;
-        *(double*)((byte*)a + (4 + 4)) = 1E+20;
-        *(double*)((byte*)a + (8 + 4 + 4)) = -1E+20;
-        *(double*)((byte*)a + (8 + 4 + 4) + (4 + 4)) = -1E+20;
+        *(double*)((byte*)a + 8) = 1E+20;
+        *(double*)((byte*)a + 16) = -1E+20;
+        *(double*)((byte*)a + 24) = -1E+20;
         return a;
     }
 
@@ -90,7 +89,7 @@ internal partial class Module1
 
     internal static unsafe OdGePoint2d* MaxPointOf(OdGeExtents2d* a)
     {
-        return (OdGePoint2d*)((byte*)a + (8 + 4 + 4));
+        return (OdGePoint2d*)((byte*)a + 16);
     }
 
     /// <summary>
@@ -101,8 +100,8 @@ internal partial class Module1
     internal static unsafe void ExpandExtents(OdGeExtents2d* a, OdGeExtents2d* extents)
     {
         bool flag;
-        OdGeExtents2d* ptr = (OdGeExtents2d*)((byte*)extents + (8 + 4 + 4));
-        flag = ((*(double*)ptr) >= *(double*)extents && (*(double*)((byte*)extents + 24) >= *(double*)((byte*)extents + (4 + 4))));
+        OdGeExtents2d* ptr = (OdGeExtents2d*)((byte*)extents + 16);
+        flag = ((*(double*)ptr) >= *(double*)extents && (*(double*)((byte*)extents + 24) >= *(double*)((byte*)extents + 8)));
         if (flag)
         {
             AddPointToExtents(a, (OdGePoint2d*)extents);
@@ -117,9 +116,8 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsExtents2dValid(OdGeExtents2d* a)
     {
-        bool flag = ((*(double*)((byte*)a + 8 + 4 + 4)) >= *(double*)a
-                     && *(double*)((byte*)a + 8 + 4 + 4 + 4 + 4) >= *(double*)((byte*)a + 4 + 4));
-        return flag;
+        return ((*(double*)((byte*)a + 16)) >= *(double*)a
+                     && *(double*)((byte*)a + 24) >= *(double*)((byte*)a + 8));
     }
 
     /// <summary>
@@ -145,8 +143,7 @@ internal partial class Module1
     internal static unsafe bool HasBoundsData(CBounds2d* a)
     {
         int num = *(int*)((byte*)a + 64);
-        bool flag = (num & 0x1) != 0 || (num & 0x2) != 0;
-        return flag;
+        return (num & 0x1) != 0 || (num & 0x2) != 0;
     }
 
     /// <summary>
@@ -157,9 +154,8 @@ internal partial class Module1
     internal static unsafe bool ArePointsCoincident(OdGePoint2d* p1, OdGePoint2d* p2, double tol)
     {
         double dx = *(double*)p2 - *(double*)p1;
-        double dy = *(double*)((byte*)p2 + 4 + 4) - *(double*)((byte*)p1 + 4 + 4);
-        bool flag = !((dy * dy + dx * dx) > (tol * tol));
-        return flag;
+        double dy = *(double*)((byte*)p2 + 8) - *(double*)((byte*)p1 + 8);
+        return !((dy * dy + dx * dx) > (tol * tol));
     }
 
     /// <summary>
@@ -272,14 +268,14 @@ internal partial class Module1
     internal static unsafe OdGePoint2d* GetBoundsCenter(CBounds2d* a, OdGePoint2d* b)
     {
         *(double*)b = 0;
-        *(double*)((byte*)b + 4 + 4) = 0;
+        *(double*)((byte*)b + 8) = 0;
         if ((*(int*)((byte*)a + 64) & 0x1) == 0)
         {
             ComputeBoundsExtents(a);
         }
 
         *(double*)b = (*(double*)((byte*)a + 16) + *(double*)a) * 0.5;
-        *(double*)((byte*)b + 4 + 4) =
+        *(double*)((byte*)b + 8) =
             (*(double*)((byte*)a + 24) +
              *(double*)((byte*)a + 8)) * 0.5;
         return b;
@@ -288,22 +284,19 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBoundsExtentsValid(CBounds2d* a)
     {
-        bool flag = ((byte)(*(int*)((byte*)a + 64)) & 0x1) != 0;
-        return flag;
+        return ((byte)(*(int*)((byte*)a + 64)) & 0x1) != 0;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBoundsPointsValid(CBounds2d* a)
     {
-        bool flag = ((*(uint*)((byte*)a + 64) >> 1) & 0x1) != 0;
-        return flag;
+        return ((*(uint*)((byte*)a + 64) >> 1) & 0x1) != 0;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool HasBoundsLength(CBounds2d* a)
     {
-        bool flag = !(*(double*)((byte*)a + 56) < 0);
-        return flag;
+        return !(*(double*)((byte*)a + 56) < 0);
     }
 
     /// <summary>
@@ -469,8 +462,7 @@ internal partial class Module1
 
     internal static unsafe uint GetVectorSize(std.ExtentsSet* a)
     {
-        uint size = (uint)((*(int*)((byte*)a + 16) - *(int*)((byte*)a + 12)) >> 4);
-        return size;
+        return (uint)((*(int*)((byte*)a + 16) - *(int*)((byte*)a + 12)) >> 4);
     }
 
     internal static unsafe OdGePoint2d* GetElementAt(std.ExtentsSet* a, uint _Pos)
@@ -480,8 +472,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        OdGePoint2d* result = (OdGePoint2d*)((int)(_Pos * 16u) + *(int*)((byte*)a + 12));
-        return result;
+        return (OdGePoint2d*)((int)(_Pos * 16u) + *(int*)((byte*)a + 12));
     }
 
     internal static unsafe void ReleaseAllocation(std.AuxContainerHolder* a)
@@ -717,17 +708,7 @@ internal partial class Module1
     internal static unsafe int GetIteratorDistance(std.PointIterator* a, std.PointIterator* _Right)
     {
         uint parent_value = (uint)(*(int*)a);
-        int result;
-        if (parent_value == 0)
-        {
-            result = 0;
-        }
-        else
-        {
-            result = 1;
-        }
-
-        if (result == 0 || (int)parent_value != *(int*)_Right)
+        if (parent_value == 0 || (int)parent_value != *(int*)_Right)
         {
             _invalid_parameter_noinfo();
         }
@@ -739,17 +720,7 @@ internal partial class Module1
     internal static unsafe bool IsIteratorNotEqual(std.PointIterator* a, std.PointIterator* _Right)
     {
         uint parent_value = (uint)(*(int*)a);
-        int result;
-        if (parent_value == 0)
-        {
-            result = 0;
-        }
-        else
-        {
-            result = 1;
-        }
-
-        if (result == 0 || (int)parent_value != *(int*)_Right)
+        if (parent_value == 0 || (int)parent_value != *(int*)_Right)
         {
             _invalid_parameter_noinfo();
         }
@@ -767,17 +738,7 @@ internal partial class Module1
     internal static unsafe bool IsIteratorEqual(std.PointIterator* a, std.PointIterator* _Right)
     {
         uint parent_value = (uint)(*(int*)a);
-        int result;
-        if (parent_value == 0)
-        {
-            result = 0;
-        }
-        else
-        {
-            result = 1;
-        }
-
-        if (result == 0 || (int)parent_value != *(int*)_Right)
+        if (parent_value == 0 || (int)parent_value != *(int*)_Right)
         {
             _invalid_parameter_noinfo();
         }
@@ -822,8 +783,7 @@ internal partial class Module1
     internal static unsafe std._Nonscalar_ptr_iterator_tag GetNonscalarTag(
         OdGePoint2d** a, OdGePoint2d** b)
     {
-        std._Nonscalar_ptr_iterator_tag val = default(std._Nonscalar_ptr_iterator_tag);
-        return val;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     internal static unsafe void DestroyRangeNonscalar(OdGePoint2d* _First, OdGePoint2d* _Last,
@@ -834,8 +794,7 @@ internal partial class Module1
 
     internal static unsafe std._Undefined_move_tag GetUndefinedMoveTag(OdGePoint2d** a)
     {
-        std._Undefined_move_tag val = default(std._Undefined_move_tag);
-        return val;
+        return default(std._Undefined_move_tag);
     }
 
     internal static unsafe void ConstructPoint2d(
@@ -856,7 +815,7 @@ internal partial class Module1
             else
             {
                 *(double*)_Ptr = *(double*)_Val;
-                *(double*)((byte*)_Ptr + 4 + 4) = *(double*)((byte*)_Val + 4 + 4);
+                *(double*)((byte*)_Ptr + 8) = *(double*)((byte*)_Val + 8);
                 flag = true;
             }
         }
@@ -900,7 +859,7 @@ internal partial class Module1
             else
             {
                 *(double*)_Ptr = *(double*)_Val;
-                *(double*)((byte*)_Ptr + 4 + 4) = *(double*)((byte*)_Val + 4 + 4);
+                *(double*)((byte*)_Ptr + 8) = *(double*)((byte*)_Val + 8);
                 flag = true;
             }
         }
@@ -999,7 +958,7 @@ internal partial class Module1
         CConvexHull.PointSorterByPivotAngle* a, OdGePoint2d* pivot)
     {
         *(double*)a = *(double*)pivot;
-        *(double*)((byte*)a + 4 + 4) = *(double*)((byte*)pivot + 4 + 4);
+        *(double*)((byte*)a + 8) = *(double*)((byte*)pivot + 8);
         return a;
     }
 
@@ -1022,7 +981,7 @@ internal partial class Module1
         {
             flag = false;
         }
-        else if ((*(double*)((byte*)p1 + 4 + 4)) < *(double*)((byte*)p2 + 4 + 4))
+        else if ((*(double*)((byte*)p1 + 8)) < *(double*)((byte*)p2 + 8))
         {
             flag = true;
         }
@@ -1041,10 +1000,9 @@ internal partial class Module1
     internal static unsafe double ComputeCrossProduct(
         OdGePoint2d* p1, OdGePoint2d* p2, OdGePoint2d* p3)
     {
-        double result = (*(double*)((byte*)p3 + 4 + 4) - *(double*)((byte*)p1 + 4 + 4)) * (*(double*)p2 - *(double*)p1) -
-                        (*(double*)((byte*)p2 + 4 + 4) - *(double*)((byte*)p1 + 4 + 4)) *
+        return (*(double*)((byte*)p3 + 8) - *(double*)((byte*)p1 + 8)) * (*(double*)p2 - *(double*)p1) -
+                        (*(double*)((byte*)p2 + 8) - *(double*)((byte*)p1 + 8)) *
                         (*(double*)p3 - *(double*)p1);
-        return result;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -1052,7 +1010,7 @@ internal partial class Module1
         CConvexHull.PointSorterByPivotAngle* a, CConvexHull.PointSorterByPivotAngle* b)
     {
         *(double*)a = *(double*)b;
-        *(double*)((byte*)a + 4 + 4) = *(double*)((byte*)b + 4 + 4);
+        *(double*)((byte*)a + 8) = *(double*)((byte*)b + 8);
         return a;
     }
 
@@ -1066,17 +1024,7 @@ internal partial class Module1
         std.PointConstIterator* a, std.PointIterator* _Right)
     {
         uint parent_value = (uint)(*(int*)a);
-        int result;
-        if (parent_value == 0)
-        {
-            result = 0;
-        }
-        else
-        {
-            result = 1;
-        }
-
-        if (result == 0 || (int)parent_value != *(int*)_Right)
+        if (parent_value == 0 || (int)parent_value != *(int*)_Right)
         {
             _invalid_parameter_noinfo();
         }
@@ -1158,9 +1106,7 @@ internal partial class Module1
     internal static unsafe bool IsDissectionStoreAssigned(CDissectionStore* a)
     {
         // True when the first field, the store pointer, is non-null.
-        bool flag =
-            (byte)((byte)(((*(int*)a) == 0 ? 1 : 0)) == 0 ? 1 : 0) != 0;
-        return flag;
+        return *(int*)a != 0;
     }
 
     internal static unsafe ATL.DissectionStoreRef* GetAtlTarget(ATL.DissectionStorePtr* a)
@@ -1171,9 +1117,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsAtlTargetDifferent(ATL.DissectionStorePtr* a, IDissectionStore* pT)
     {
-        bool flag =
-            (byte)((byte)(((*(int*)a) == (int)pT ? 1 : 0)) == 0 ? 1 : 0) != 0;
-        return flag;
+        return *(int*)a != (int)pT;
     }
 
     internal static unsafe ATL.StreamSlotRef* GetAtlSourceRef(ATL.StreamSlot* a)
@@ -1184,8 +1128,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsAtlTargetEqual(ATL.DissectionStorePtr* a, IDissectionStore* pT)
     {
-        bool flag = (byte)(((*(int*)a) == (int)pT ? 1 : 0)) != 0;
-        return flag;
+        return *(int*)a == (int)pT;
     }
 
     internal static unsafe ATL.StreamHolder* ResetAtlSlot(ATL.StreamHolder* a)
@@ -1220,8 +1163,7 @@ internal partial class Module1
     {
         // Empty when the child list at offset 176 has fewer than one 4-byte pointer between begin
         // and end.
-        bool flag = ((*(int*)((byte*)a + 176 + 16) - *(int*)((byte*)a + 176 + 12)) & -4) == 0;
-        return flag;
+        return ((*(int*)((byte*)a + 176 + 16) - *(int*)((byte*)a + 176 + 12)) & -4) == 0;
     }
 
     internal static unsafe CBounds2d* GetEntityBounds(CEntityNode* a)
@@ -1246,11 +1188,11 @@ internal partial class Module1
 
     internal static unsafe DWGServices* GetXmlServices(CXmlHelper* a)
     {
-        return (DWGServices*)*(int*)((byte*)a + 4 + 4);
+        return (DWGServices*)*(int*)((byte*)a + 8);
     }
 
     internal static unsafe ATL.XmlDocumentArray* GetXmlDocumentSlot(CXmlHelper* a)
     {
-        return (ATL.XmlDocumentArray*)((byte*)a + 4 + 4 + 4 + 4);
+        return (ATL.XmlDocumentArray*)((byte*)a + 16);
     }
 }
