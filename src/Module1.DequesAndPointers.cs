@@ -265,12 +265,12 @@ internal partial class Module1
     internal static unsafe ATL.XmlHelperSlot* InitXmlHelperSlot(ATL.XmlHelperSlot* a)
     {
         *(void**)a = null;
-        return (ATL.XmlHelperSlot*)a;
+        return a;
     }
     internal static unsafe std.StorageHandle* ConstructStorageHandle(std.StorageHandle* a)
     {
         ConstructBufferView((std.BufferView*)a);
-        return (std.StorageHandle*)a;
+        return a;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsStorageEmpty(std.StorageHandle* a)
@@ -288,7 +288,7 @@ internal partial class Module1
     internal static unsafe ATL.NodeSlot* InitNodeSlot(ATL.NodeSlot* a)
     {
         *(void**)a = null;
-        return (ATL.NodeSlot*)a;
+        return a;
     }
     internal static unsafe IXMLDOMElement** ElementSlotAddress(ATL.ElementSlot* a)
     {
@@ -301,7 +301,7 @@ internal partial class Module1
     internal static unsafe ATL.InterfaceSlot* InitInterfaceSlot(ATL.InterfaceSlot* a)
     {
         *(void**)a = null;
-        return (ATL.InterfaceSlot*)a;
+        return a;
     }
     internal static unsafe IXMLDOMProcessingInstruction* InstructionSlotValue(ATL.InstructionSlot* a)
     {
@@ -322,7 +322,7 @@ internal partial class Module1
     internal static unsafe ATL.DocumentSlot* InitDocumentSlot(ATL.DocumentSlot* a)
     {
         *(void**)a = null;
-        return (ATL.DocumentSlot*)a;
+        return a;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsBufferViewEmpty(std.BufferView* a)
@@ -336,12 +336,12 @@ internal partial class Module1
     internal static unsafe ATL.ElementSlot* InitElementSlot(ATL.ElementSlot* a)
     {
         *(void**)a = null;
-        return (ATL.ElementSlot*)a;
+        return a;
     }
     internal static unsafe ATL.InstructionSlot* InitInstructionSlot(ATL.InstructionSlot* a)
     {
         *(void**)a = null;
-        return (ATL.InstructionSlot*)a;
+        return a;
     }
     /// <summary>
     /// End iterator of the buffer view. Its position is the first index (offset 24) plus the
@@ -361,7 +361,7 @@ internal partial class Module1
         }
         *(void**)b = *(void**)a;
         *(int*)((byte*)b + 4) = (int)num;
-        return (std.DequeIterator*)b;
+        return b;
     }
     /// <summary>
     /// Allocates a 4-byte proxy that points back to the container a and stores it in a's first
@@ -388,28 +388,28 @@ internal partial class Module1
             // freed here before the exception leaves.
             if (!flag)
             {
-                delete((void*)ptr2, ptr);
+                delete(ptr2, ptr);
             }
         }
         *(void**)a = result;
-        return (std.DequeProxy*)a;
+        return a;
     }
     internal static unsafe std.AllocatorHandle* CopyAllocator(std.AllocatorHandle* a)
     {
-        return (std.AllocatorHandle*)a;
+        return a;
     }
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe std.AllocatorHandle* CopyAllocator(std.AllocatorHandle* a, std.AllocatorHandle* b)
     {
-        return (std.AllocatorHandle*)a;
+        return a;
     }
     internal static unsafe void DeallocateNode(std.AllocatorHandle* a, ATL.NodeSlot* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
     internal static unsafe void DeallocateNodeArray(std.ArrayAllocator* a, ATL.NodeSlot** _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
     internal static unsafe void DestroyNodeSlot(std.ArrayAllocator* a, ATL.NodeSlot** _Ptr)
     {
@@ -444,11 +444,11 @@ internal partial class Module1
         {
             if (!flag)
             {
-                delete((void*)ptr2, ptr);
+                delete(ptr2, ptr);
             }
         }
         *(void**)a = result;
-        return (std.StorageProxy*)a;
+        return a;
     }
     /// <summary>
     /// Builds an iterator at absolute position _Off. Positions from the first index up to first
@@ -473,7 +473,7 @@ internal partial class Module1
         }
         *(void**)a = *(void**)_Pdeque;
         *(int*)((byte*)a + 4) = (int)_Off;
-        return (std.DequeIterator*)a;
+        return a;
     }
     /// <summary>
     /// Moving backward is done as moving forward by the negated offset.
@@ -481,7 +481,7 @@ internal partial class Module1
     internal static unsafe std.DequeIterator* RetreatDequeIterator(std.DequeIterator* a, int _Off)
     {
         AdvanceConstIterator((std.PointConstIterator*)a, -_Off);
-        return (std.DequeIterator*)a;
+        return a;
     }
     internal static unsafe std.ViewProxy* CreateViewProxy(std.ViewProxy* a, std.AllocatorHandle* _Al)
     {
@@ -502,11 +502,11 @@ internal partial class Module1
         {
             if (!flag)
             {
-                delete((void*)ptr2, ptr);
+                delete(ptr2, ptr);
             }
         }
         *(void**)a = result;
-        return (std.ViewProxy*)a;
+        return a;
     }
     internal static unsafe uint AllocatorMaxSize(std.AllocatorHandle* a)
     {
@@ -515,7 +515,7 @@ internal partial class Module1
     internal static unsafe std.DequeIterator* AdvanceDequeIterator(std.DequeIterator* a, int _Off)
     {
         AdvanceConstIterator((std.PointConstIterator*)a, _Off);
-        return (std.DequeIterator*)a;
+        return a;
     }
     internal static unsafe std.ConstDequeIterator* ConstDequeIteratorAt(std.ConstDequeIterator* a, uint _Off, std._Container_base_aux* _Pdeque)
     {
@@ -535,17 +535,17 @@ internal partial class Module1
         }
         *(void**)a = *(void**)_Pdeque;
         *(int*)((byte*)a + 4) = (int)_Off;
-        return (std.ConstDequeIterator*)a;
+        return a;
     }
     internal static unsafe std.MapPointer* InitMapPointer(std.MapPointer* a)
     {
         *(void**)a = null;
-        return (std.MapPointer*)a;
+        return a;
     }
     internal static unsafe std.BlockPointer* InitBlockPointer(std.BlockPointer* a)
     {
         *(void**)a = null;
-        return (std.BlockPointer*)a;
+        return a;
     }
     /// <summary>
     /// Copies the pointer range [_First, _Last) to _Dest. The copy is a memmove, so overlapping
@@ -587,11 +587,11 @@ internal partial class Module1
     }
     internal static unsafe std.ArrayAllocator* RebindToArrayAllocator(std.ArrayAllocator* a, std.AllocatorHandle* b)
     {
-        return (std.ArrayAllocator*)a;
+        return a;
     }
     internal static unsafe std.ValueAllocator* RebindToValueAllocator(std.ValueAllocator* a, std.AllocatorHandle* b)
     {
-        return (std.ValueAllocator*)a;
+        return a;
     }
     internal static unsafe ATL.NodeSlot** CheckedNodeBase(ATL.NodeSlot*** _It)
     {
@@ -653,7 +653,7 @@ internal partial class Module1
     }
     internal static unsafe std.random_access_iterator_tag* NodeIteratorCategory(std.random_access_iterator_tag* a, ATL.NodeSlot*** b)
     {
-        return (std.random_access_iterator_tag*)a;
+        return a;
     }
     internal static unsafe void FillNodeSlotsRange(ATL.NodeSlot** _First, uint _Count, ATL.NodeSlot** _Val, std.random_access_iterator_tag __unnamed003, std._Range_checked_iterator_tag __unnamed004)
     {
@@ -748,7 +748,7 @@ internal partial class Module1
     internal static unsafe ObjectPtrBox* InitObjectPtrBox(ObjectPtrBox* a)
     {
         *(void**)a = null;
-        return (ObjectPtrBox*)a;
+        return a;
     }
     internal static unsafe OdStreamBuf* ObjectPtrBoxStream(ObjectPtrBox* a)
     {
@@ -761,12 +761,12 @@ internal partial class Module1
     internal static unsafe ObjectPointer* InitObjectPointer(ObjectPointer* a)
     {
         *(void**)a = null;
-        return (ObjectPointer*)a;
+        return a;
     }
     internal static unsafe TextPointer* AttachTextPointer(TextPointer* a, DWGDirectText* pObject, OdRxObjMod __unnamed001)
     {
         *(void**)a = pObject;
-        return (TextPointer*)a;
+        return a;
     }
     internal static unsafe DWGDirectText* TextPointerValue(TextPointer* a)
     {
@@ -819,7 +819,7 @@ internal partial class Module1
     internal static unsafe Gdiplus.Color* InitBlackColor(Gdiplus.Color* a)
     {
         *(int*)a = -16777216;
-        return (Gdiplus.Color*)a;
+        return a;
     }
     internal static unsafe uint ColorValue(Gdiplus.Color* a)
     {
@@ -837,7 +837,7 @@ internal partial class Module1
 
         Gdiplus.Status status = GdipCreateHBITMAPFromBitmap(*(Gdiplus.GpBitmap**)((byte*)a + 4), hbmReturn, num);
 
-        if ((int)status != 0)
+        if (status != 0)
         {
             *(int*)((byte*)a + 8) = (int)status;
             result = status;
@@ -851,7 +851,7 @@ internal partial class Module1
     }
     internal static unsafe Gdiplus.Status RecordImageStatus(Gdiplus.Image* a, Gdiplus.Status status)
     {
-        if ((int)status != 0)
+        if (status != 0)
         {
             *(int*)((byte*)a + 8) = (int)status;
             return status;
@@ -1011,7 +1011,7 @@ internal partial class Module1
     internal static unsafe VariantPointer* InitVariantPointer(VariantPointer* a)
     {
         *(void**)a = null;
-        return (VariantPointer*)a;
+        return a;
     }
     internal static unsafe OdRxVariant* VariantPointerValue(VariantPointer* a)
     {
@@ -1040,8 +1040,8 @@ internal partial class Module1
     internal static unsafe ObjectPointer* InitObjectPointer(ObjectPointer* a, OdRxObject* pObject)
     {
         *(void**)a = null;
-        QueryObjectPointer((ObjectPointer*)a, pObject);
-        return (ObjectPointer*)a;
+        QueryObjectPointer(a, pObject);
+        return a;
     }
     internal static unsafe OdDbDatabase* DatabaseOf(ObjectPointer* a)
     {
@@ -1055,7 +1055,7 @@ internal partial class Module1
     internal static unsafe ViewPointer* InitViewPointer(ViewPointer* a)
     {
         *(void**)a = null;
-        return (ViewPointer*)a;
+        return a;
     }
     internal static unsafe OdGsView* ViewPointerValue(ViewPointer* a)
     {
@@ -1068,7 +1068,7 @@ internal partial class Module1
     internal static unsafe DevicePointer* InitDevicePointer(DevicePointer* a)
     {
         *(void**)a = null;
-        return (DevicePointer*)a;
+        return a;
     }
     internal static unsafe OdGsDevice* DevicePointerValue(DevicePointer* a)
     {
@@ -1077,8 +1077,8 @@ internal partial class Module1
     internal static unsafe ModulePointer* InitModulePointer(ModulePointer* a, OdBaseObjectPtr* pObject)
     {
         *(void**)a = null;
-        QueryModulePointer((ModulePointer*)a, *(OdRxObject**)pObject);
-        return (ModulePointer*)a;
+        QueryModulePointer(a, *(OdRxObject**)pObject);
+        return a;
     }
     internal static unsafe OdGsModule* ModulePointerValue(ModulePointer* a)
     {
@@ -1087,8 +1087,8 @@ internal partial class Module1
     internal static unsafe RasterImagePointer* InitRasterImagePointer(RasterImagePointer* a, OdRxObjectPtr* pObject)
     {
         *(void**)a = null;
-        QueryRasterImagePointer((RasterImagePointer*)a, *(OdRxObject**)pObject);
-        return (RasterImagePointer*)a;
+        QueryRasterImagePointer(a, *(OdRxObject**)pObject);
+        return a;
     }
     internal static unsafe OdGiRasterImage* RasterImagePointerValue(RasterImagePointer* a)
     {
@@ -1097,13 +1097,13 @@ internal partial class Module1
     internal static unsafe ContextPointer* InitContextPointer(ContextPointer* a)
     {
         *(void**)a = null;
-        return (ContextPointer*)a;
+        return a;
     }
     internal static unsafe ContextPointer* InitContextPointer(ContextPointer* a, OdRxObjectPtr* pObject)
     {
         *(void**)a = null;
-        QueryContextPointer((ContextPointer*)a, *(OdRxObject**)pObject);
-        return (ContextPointer*)a;
+        QueryContextPointer(a, *(OdRxObject**)pObject);
+        return a;
     }
     internal static unsafe OdGiContextForDbDatabase* ContextPointerValue(ContextPointer* a)
     {
@@ -1119,7 +1119,7 @@ internal partial class Module1
     internal static unsafe VariantPointer* InitVariantPointer(VariantPointer* a, OdRxVariant* pObject, OdRxObjMod __unnamed001)
     {
         *(void**)a = pObject;
-        return (VariantPointer*)a;
+        return a;
     }
     internal static unsafe void* AllocateRxMemory(uint s)
     {

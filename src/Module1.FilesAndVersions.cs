@@ -215,7 +215,7 @@ internal partial class Module1
 		// A refill happens only when the target lies outside the loaded block [start,
 		// start+length). The new start is the target masked by odiopositionmask, which aligns it
 		// to a block boundary.
-		if (offset < num || offset >= (int)(*(ushort*)((IntPtr)f2 + 16)) + num)
+		if (offset < num || offset >= *(ushort*)((IntPtr)f2 + 16) + num)
 		{
 			*(int*)((IntPtr)f2 + 4) = odiopositionmask & offset;
 			odior_filbuf((ODIO_FILESTRU*)f2);
@@ -243,7 +243,7 @@ internal partial class Module1
 		*(int*)((IntPtr)ptr + 8) = value;
 		if (value == -1)
 		{
-			free((void*)ptr);
+			free(ptr);
 			return null;
 		}
 		*(int*)((IntPtr)ptr + 12) = 0;
@@ -291,7 +291,7 @@ internal partial class Module1
 		// This repeats the odior_fseek(ptr, 0, 0) logic inline. It always loads the first block,
 		// which sets the EOF flag for an empty file.
 		int num = *(int*)((IntPtr)ptr + 4);
-		if (0 < num || 0 >= (int)(*(ushort*)((IntPtr)ptr + 16)) + num)
+		if (0 < num || 0 >= *(ushort*)((IntPtr)ptr + 16) + num)
 		{
 			*(int*)((IntPtr)ptr + 4) = 0;
 			odior_filbuf(ptr);
@@ -1128,7 +1128,7 @@ internal partial class Module1
 		{
 			if (!flag)
 			{
-				@delete((void*)ptr2, ptr);
+				@delete(ptr2, ptr);
 			}
 		}
 		*(int*)a = (int)ptr3;
@@ -1208,7 +1208,7 @@ internal partial class Module1
 
 	internal unsafe static void DeleteNodeBlock(std.NodeBlockAllocator* a, std.NodeTable._Node* _Ptr, uint count)
 	{
-		@delete((void*)_Ptr);
+		@delete(_Ptr);
 	}
 
 	internal unsafe static void ReleaseNodeHandle(std.NodeHandle* a, std.NodeTable._Node** _Ptr)

@@ -18,7 +18,7 @@ internal partial class Module1
     internal static extern unsafe int _access(sbyte* p0, int p1);
 
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal static extern unsafe short _close(int p0);
+    internal static extern unsafe int _close(int p0);
 
     [DllImport("DwgDMNative", CallingConvention = CallingConvention.Cdecl)]
     internal static extern unsafe void _com_issue_error(int p0);
@@ -33,7 +33,7 @@ internal partial class Module1
     internal static extern unsafe int _open(sbyte* p0, int p1, int p2);
 
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal static extern unsafe short _read(int p0, void* p1, uint p2);
+    internal static extern unsafe int _read(int p0, void* p1, uint p2);
 
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     internal static extern unsafe void* _recalloc(void* p0, uint p1, uint p2);
@@ -87,7 +87,7 @@ internal partial class Module1
     internal static extern unsafe void CallObjectBase(OdDbObject* p0);
 
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal static extern unsafe int calloc(uint p0, uint p1);
+    internal static extern unsafe void* calloc(uint p0, uint p1);
 
     [DllImport("DwgDMNative", CallingConvention = CallingConvention.Cdecl)]
     internal static extern unsafe CloudSide ClassifyEdge(OdGePoint2d* p0, OdGePoint2d* p1, std.ExtentsSet* p2);
@@ -105,7 +105,7 @@ internal partial class Module1
     internal static extern unsafe void CopyPoints(OdGePoint2d* p0, OdGePoint2d* p1, OdGePoint2d* p2);
 
     [DllImport("DwgDMNative", CallingConvention = CallingConvention.Cdecl)]
-    internal static extern unsafe int CopyPointsUninitialized(std.ExtentsSet* p0, OdGePoint2d* p1, OdGePoint2d* p2, OdGePoint2d* p3);
+    internal static extern unsafe OdGePoint2d* CopyPointsUninitialized(std.ExtentsSet* p0, OdGePoint2d* p1, OdGePoint2d* p2, OdGePoint2d* p3);
 
     [DllImport("DwgDMNative", CallingConvention = CallingConvention.Cdecl)]
     internal static extern unsafe PathHolder* CopyRangeToDest(PathHolder* p0, PathHolder* p1, PathHolder* p2);
@@ -147,7 +147,7 @@ internal partial class Module1
     internal static extern unsafe void fqf(int p0);
 
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal static extern unsafe int fread(void* p0, uint p1, uint p2, _iobuf* p3);
+    internal static extern unsafe uint fread(void* p0, uint p1, uint p2, _iobuf* p3);
 
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     internal static extern unsafe void free(void* p0);
@@ -162,7 +162,7 @@ internal partial class Module1
     internal static extern unsafe int ftell(_iobuf* p0);
 
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal static extern unsafe int fwrite(void* p0, uint p1, uint p2, _iobuf* p3);
+    internal static extern unsafe uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3);
 
     [DllImport("DwgDMNative", CallingConvention = CallingConvention.Cdecl)]
     internal static extern unsafe void fyz(std.uj* p0);
@@ -399,7 +399,7 @@ internal partial class Module1
     internal static extern unsafe int lstrlenW(char* p0);
 
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal static extern unsafe ODIO_FILESTRU* malloc(uint p0);
+    internal static extern unsafe void* malloc(uint p0);
 
     [DllImport("DwgDMNative", CallingConvention = CallingConvention.Cdecl)]
     internal static extern unsafe void MedianOfThree(OdGePoint2d* p0, OdGePoint2d* p1, OdGePoint2d* p2, CConvexHull.PointSorterByDistanceToOrigin p3);

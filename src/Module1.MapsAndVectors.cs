@@ -920,7 +920,7 @@ internal unsafe partial class Module1
 
     internal static void DeallocateU64(std.abp* allocator, ulong* pointer, uint count)
     {
-        delete((void*)pointer);
+        delete(pointer);
     }
 
     internal static std.abu* MakeSetIterator(std.abu* iterator, ulong* pointer, std._Container_base_aux* vector)

@@ -590,7 +590,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                delete((void*)num2, num);
+                delete(num2, num);
             }
         }
 
@@ -616,7 +616,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateBlock(std.PointAllocator* a, OdGePoint2d* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     /// <summary>
@@ -687,7 +687,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                delete((void*)num2, num);
+                delete(num2, num);
             }
         }
 
@@ -802,7 +802,7 @@ internal partial class Module1
     {
         OdGePoint2d* array;
 
-        void* place = (void*)_Ptr;
+        void* place = _Ptr;
         array = _Ptr;
         bool flag = false;
         try
@@ -823,7 +823,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                delete((void*)array, place);
+                delete(array, place);
             }
         }
     }
@@ -847,7 +847,7 @@ internal partial class Module1
     {
         OdGePoint2d* array;
 
-        void* place = (void*)_Ptr;
+        void* place = _Ptr;
         array = _Ptr;
         bool flag = false;
         try
@@ -867,7 +867,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                delete((void*)array, place);
+                delete(array, place);
             }
         }
     }

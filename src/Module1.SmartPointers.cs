@@ -150,7 +150,7 @@ internal partial class Module1 {
 		Module1.nss(a);
 		if ((b & 1U) != 0U)
 		{
-			delete((void*)a);
+			delete(a);
 		}
 		return a;
 	}
@@ -408,7 +408,7 @@ internal partial class Module1 {
 		Module1.ial(a);
 		if ((b & 1U) != 0U)
 		{
-			delete((void*)a);
+			delete(a);
 		}
 		return a;
 	}
@@ -937,7 +937,7 @@ internal partial class Module1 {
 								}
 								while (item != last);
 							}
-							delete((void*)left[3]);
+							delete(left[3]);
 						}
 						uint newCount = (uint)(((byte*)right[4] - (byte*)right[3]) >> 2);
 						if (AllocateVector((std.ExtentsSet*)a, newCount))
@@ -1176,7 +1176,7 @@ internal partial class Module1 {
 			// an exception.
 			if (!flag)
 			{
-				delete((void*)ptr, (void*)pObject);
+				delete(ptr, pObject);
 			}
 		}
 	}
@@ -1251,7 +1251,7 @@ internal partial class Module1 {
 		nlh(a);
 		if ((b & 1U) != 0U)
 		{
-			delete((void*)a);
+			delete(a);
 		}
 		return a;
 	}
@@ -1263,7 +1263,7 @@ internal partial class Module1 {
 	{
 		if ((b & 1U) != 0U)
 		{
-			delete((void*)a);
+			delete(a);
 		}
 		return a;
 	}
@@ -1295,7 +1295,7 @@ internal partial class Module1 {
 		{
 			if (!flag)
 			{
-				delete((void*)ptr, (void*)pObject);
+				delete(ptr, pObject);
 			}
 		}
 	}

@@ -220,7 +220,7 @@ internal partial class Module1
     internal static unsafe Gdiplus.StringFormat* CloneStringFormat(Gdiplus.StringFormat* a, Gdiplus.StringFormat* source)
     {
         *(int*)a = 0;
-        *(int*)((nint)a + 4L) = (int)GdipCloneStringFormat(*(int*)source, (Gdiplus.GpStringFormat**)a);
+        *(int*)((nint)a + 4L) = GdipCloneStringFormat(*(int*)source, (Gdiplus.GpStringFormat**)a);
         return a;
     }
 
@@ -295,7 +295,7 @@ internal partial class Module1
         {
             _com_issue_error(hr);
         }
-        return (_variant_t*)a;
+        return a;
     }
 
     internal static unsafe OdStringDataA* GetAnsiStringData(OdAnsiString* a)
@@ -633,7 +633,7 @@ internal partial class Module1
         {
             if (!dtorState)
             {
-                delete((void*)ptr);
+                delete(ptr);
             }
         }
         return (OdSiShape*)result;
@@ -752,7 +752,7 @@ internal partial class Module1
     internal static unsafe ObjectHolder* SetRxObject(ObjectHolder* a, OdRxObjectPtr* pObject)
     {
         *(int*)a = 0;
-        OpenHolderObject((ObjectHolder*)a, (OdRxObject*)(*(int*)pObject));
+        OpenHolderObject(a, (OdRxObject*)(*(int*)pObject));
         return a;
     }
 
@@ -791,7 +791,7 @@ internal partial class Module1
     internal static unsafe DbObjectPtr* SetObjectPtr(DbObjectPtr* a, OdBaseObjectPtr* pObject)
     {
         *(int*)a = 0;
-        OpenDbObject((DbObjectPtr*)a, (OdRxObject*)(*(int*)pObject));
+        OpenDbObject(a, (OdRxObject*)(*(int*)pObject));
         return a;
     }
 
@@ -827,7 +827,7 @@ internal partial class Module1
     internal static unsafe TextPtr* SetTextPtr(TextPtr* a, OdBaseObjectPtr* pObject)
     {
         *(int*)a = 0;
-        AttachText((TextPtr*)a, (OdRxObject*)(*(int*)pObject));
+        AttachText(a, (OdRxObject*)(*(int*)pObject));
         return a;
     }
 
@@ -839,7 +839,7 @@ internal partial class Module1
     internal static unsafe MTextPtr* SetMTextPtr(MTextPtr* a, OdBaseObjectPtr* pObject)
     {
         *(int*)a = 0;
-        AttachMText((MTextPtr*)a, (OdRxObject*)(*(int*)pObject));
+        AttachMText(a, (OdRxObject*)(*(int*)pObject));
         return a;
     }
 
@@ -851,7 +851,7 @@ internal partial class Module1
     internal static unsafe AttributePtr* SetAttributePtr(AttributePtr* a, OdBaseObjectPtr* pObject)
     {
         *(int*)a = 0;
-        AttachAttribute((AttributePtr*)a, (OdRxObject*)(*(int*)pObject));
+        AttachAttribute(a, (OdRxObject*)(*(int*)pObject));
         return a;
     }
 
@@ -863,7 +863,7 @@ internal partial class Module1
     internal static unsafe DimensionPtr* SetDimensionPtr(DimensionPtr* a, OdBaseObjectPtr* pObject)
     {
         *(int*)a = 0;
-        AttachDimension((DimensionPtr*)a, (OdRxObject*)(*(int*)pObject));
+        AttachDimension(a, (OdRxObject*)(*(int*)pObject));
         return a;
     }
 
@@ -1081,7 +1081,7 @@ internal partial class Module1
         {
             ThrowLengthError();
         }
-        capacity = (uint)(_Capacity);
+        capacity = _Capacity;
         newPtr = AllocatePathHolders((std.PathHolderAllocator*)((nint)a + 8), _Capacity);
         *(int*)((nint)a + 12) = (int)newPtr;
         *(int*)((nint)a + 16) = (int)newPtr;
@@ -1098,7 +1098,7 @@ internal partial class Module1
         // A null first skips both steps. The pointers are zeroed afterwards, so a second call does
         // nothing.
         ret = (PathHolder*)(*(int*)((nint)a + 12));
-        if (!((nint)ret == (nint)0))
+        if (!((nint)ret == 0))
         {
             pos = (PathHolder*)(*(int*)((nint)a + 16));
             pTmp = ret;

@@ -58,7 +58,7 @@ namespace DwgDocumentMgr
         /// </summary>
         public T CreateObject<T>()
         {
-            return (T)(object)CreateObjectByName(typeof(T).Name);
+            return (T)CreateObjectByName(typeof(T).Name);
         }
 
         /// <summary>
