@@ -27,25 +27,25 @@ internal partial class Module1
     internal static unsafe void FillUInt64(ulong* _First, uint _Count, ulong* _Val, std.random_access_iterator_tag __unnamed003, std._Range_checked_iterator_tag __unnamed004)
     {
         ulong* ptr;
-        uint num = _Count;
+        uint remaining = _Count;
         ptr = _First;
         if (0U < _Count)
         {
             do
             {
                 *(long*)ptr = *(long*)_Val;
-                --num;
+                --remaining;
                 ptr++;
             }
-            while (num > 0U);
+            while (remaining > 0U);
         }
     }
     internal static unsafe int PointerRangeDistance(std.PointerRange* a, std.ConstPointerRange* _Right)
     {
-        uint num = *(uint*)a;
+        uint container = *(uint*)a;
         // An iterator with no owning container, or two iterators from different containers, go to
         // the invalid-parameter handler before the subtraction.
-        if (num == 0U || num != *(uint*)_Right)
+        if (container == 0U || container != *(uint*)_Right)
         {
             _invalid_parameter_noinfo();
         }
@@ -135,50 +135,50 @@ internal partial class Module1
     }
     internal static unsafe OdGeExtents2d.IntersectionStatus ClassifyCloud(std.ExtentsSet* P, std.ExtentsSet* Q)
     {
-        uint num = 0U;
+        uint index = 0U;
         bool flag = true;
         // Point count of P: the end pointer at offset 16 minus the begin pointer at offset 12,
         // shifted right by 4 because each 2D point is two doubles (16 bytes). With a span of 64
         // bytes the outline has 4 points.
-        int num2 = (int)(*(byte**)((byte*)P + 16) - *(byte**)((byte*)P + 12) >> 4);
-        if (0U < (uint)num2)
+        int count = (int)(*(byte**)((byte*)P + 16) - *(byte**)((byte*)P + 12) >> 4);
+        if (0U < (uint)count)
         {
             do
             {
-                uint num3;
+                uint previous;
                 // The outline is closed, so the first edge runs from the last point back to point
                 // 0. For 4 points the edges are 3→0, 0→1, 1→2 and 2→3.
-                if (num == 0U)
+                if (index == 0U)
                 {
-                    num3 = (uint)(num2 - 1);
+                    previous = (uint)(count - 1);
                 }
                 else
                 {
-                    num3 = num - 1U;
+                    previous = index - 1U;
                 }
                 // This check is only reached with an index below the count, but it runs the same
                 // range test as an indexed read before the point address is formed.
-                if (num3 >= (uint)num2)
+                if (previous >= (uint)count)
                 {
                     _invalid_parameter_noinfo();
                 }
 
                 byte* begin = *(byte**)((byte*)P + 12);
-                OdGePoint2d* ptr = (OdGePoint2d*)(begin + num3 * 16U);
+                OdGePoint2d* edgeStart = (OdGePoint2d*)(begin + previous * 16U);
 
                 // The count is read again from P here, so the index check uses the current begin
                 // and end pointers and not the value cached before the loop.
-                if (num >= (uint)(*(byte**)((byte*)P + 16) - begin >> 4))
+                if (index >= (uint)(*(byte**)((byte*)P + 16) - begin >> 4))
                 {
                     _invalid_parameter_noinfo();
                 }
 
-                OdGePoint2d* ptr2 = (OdGePoint2d*)(*(byte**)((byte*)P + 12) + num * 16U);
+                OdGePoint2d* edgeEnd = (OdGePoint2d*)(*(byte**)((byte*)P + 12) + index * 16U);
 
                 // Every edge of P is classified against the whole of Q. One edge that is fully
                 // outside or crossing settles the result at once, so later edges are never looked
                 // at.
-                CloudSide cloudSide = ClassifyEdge(ptr, ptr2, Q);
+                CloudSide cloudSide = ClassifyEdge(edgeStart, edgeEnd, Q);
                 switch (cloudSide)
                 {
                     case CloudSide.Outside:
@@ -194,12 +194,12 @@ internal partial class Module1
                         flag = false;
                         break;
                 }
-                num += 1U;
+                index += 1U;
                 // The count is taken again from P before the loop test, so the loop bound always
                 // follows the current size of P.
-                num2 = (int)(*(byte**)((byte*)P + 16) - *(byte**)((byte*)P + 12) >> 4);
+                count = (int)(*(byte**)((byte*)P + 16) - *(byte**)((byte*)P + 12) >> 4);
             }
-            while (num < (uint)num2);
+            while (index < (uint)count);
             // All edges were inside or touching. If any of them touched, P meets Q on its
             // boundary, so it is reported as an overlap and not as containment.
             if (!flag)
@@ -349,18 +349,18 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.DequeIterator* BufferViewEnd(std.BufferView* a, std.DequeIterator* b)
     {
-        uint num;
-        uint num2 = (uint)(*(int*)((byte*)a + 24));
-        num = (uint)(*(int*)((byte*)a + 28)) + num2;
+        uint end;
+        uint start = (uint)(*(int*)((byte*)a + 24));
+        end = (uint)(*(int*)((byte*)a + 28)) + start;
         *(void**)b = null;
         // In unsigned arithmetic, an end that comes out below the start means the sum wrapped
         // around, so the invalid-parameter handler is called.
-        if (num2 > num)
+        if (start > end)
         {
             _invalid_parameter_noinfo();
         }
         *(void**)b = *(void**)a;
-        *(int*)((byte*)b + 4) = (int)num;
+        *(int*)((byte*)b + 4) = (int)end;
         return b;
     }
     /// <summary>
@@ -369,16 +369,15 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.DequeProxy* CreateDequeProxy(std.DequeProxy* a, std.AllocatorHandle* _Al)
     {
-        void* ptr = @new(4U);
+        void* memory = @new(4U);
         std._Aux_cont* result = null;
-        std._Aux_cont* ptr2 = (std._Aux_cont*)ptr;
         bool flag = false;
         try
         {
-            if (ptr != null)
+            if (memory != null)
             {
-                *(void**)ptr = a;
-                result = (std._Aux_cont*)ptr;
+                *(void**)memory = a;
+                result = (std._Aux_cont*)memory;
             }
             flag = true;
         }
@@ -388,7 +387,7 @@ internal partial class Module1
             // freed here before the exception leaves.
             if (!flag)
             {
-                delete(ptr2, ptr);
+                delete(memory, memory);
             }
         }
         *(void**)a = result;
@@ -427,16 +426,15 @@ internal partial class Module1
     }
     internal static unsafe std.StorageProxy* CreateStorageProxy(std.StorageProxy* a, std.AllocatorHandle* _Al)
     {
-        void* ptr = @new(4U);
+        void* memory = @new(4U);
         std._Aux_cont* result = null;
-        std._Aux_cont* ptr2 = (std._Aux_cont*)ptr;
         bool flag = false;
         try
         {
-            if (ptr != null)
+            if (memory != null)
             {
-                *(void**)ptr = a;
-                result = (std._Aux_cont*)ptr;
+                *(void**)memory = a;
+                result = (std._Aux_cont*)memory;
             }
             flag = true;
         }
@@ -444,7 +442,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                delete(ptr2, ptr);
+                delete(memory, memory);
             }
         }
         *(void**)a = result;
@@ -461,8 +459,8 @@ internal partial class Module1
         bool valid = false;
         if (_Pdeque != null)
         {
-            uint num = (uint)(*(int*)((byte*)_Pdeque + 24));
-            if (num <= _Off && _Off <= (uint)(*(int*)((byte*)_Pdeque + 28) + (int)num))
+            uint first = (uint)(*(int*)((byte*)_Pdeque + 24));
+            if (first <= _Off && _Off <= (uint)(*(int*)((byte*)_Pdeque + 28) + (int)first))
             {
                 valid = true;
             }
@@ -485,16 +483,15 @@ internal partial class Module1
     }
     internal static unsafe std.ViewProxy* CreateViewProxy(std.ViewProxy* a, std.AllocatorHandle* _Al)
     {
-        void* ptr = @new(4U);
+        void* memory = @new(4U);
         std._Aux_cont* result = null;
-        std._Aux_cont* ptr2 = (std._Aux_cont*)ptr;
         bool flag = false;
         try
         {
-            if (ptr != null)
+            if (memory != null)
             {
-                *(void**)ptr = a;
-                result = (std._Aux_cont*)ptr;
+                *(void**)memory = a;
+                result = (std._Aux_cont*)memory;
             }
             flag = true;
         }
@@ -502,7 +499,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                delete(ptr2, ptr);
+                delete(memory, memory);
             }
         }
         *(void**)a = result;
@@ -523,8 +520,8 @@ internal partial class Module1
         bool valid = false;
         if (_Pdeque != null)
         {
-            uint num = (uint)(*(int*)((byte*)_Pdeque + 24));
-            if (num <= _Off && _Off <= (uint)(*(int*)((byte*)_Pdeque + 28) + (int)num))
+            uint first = (uint)(*(int*)((byte*)_Pdeque + 24));
+            if (first <= _Off && _Off <= (uint)(*(int*)((byte*)_Pdeque + 28) + (int)first))
             {
                 valid = true;
             }
@@ -554,29 +551,29 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ATL.NodeSlot** CopyNodeSlots(ATL.NodeSlot** _First, ATL.NodeSlot** _Last, ATL.NodeSlot** _Dest, std.ArrayAllocator* _Al)
     {
-        uint num = (uint)(int)((byte*)_Last - (byte*)_First >> 2);
-        int num2 = (int)(num * 4U);
-        ATL.NodeSlot** ptr = (ATL.NodeSlot**)((byte*)_Dest + num2);
-        if (num > 0U)
+        uint count = (uint)(int)((byte*)_Last - (byte*)_First >> 2);
+        int byteCount = (int)(count * 4U);
+        ATL.NodeSlot** end = (ATL.NodeSlot**)((byte*)_Dest + byteCount);
+        if (count > 0U)
         {
-            memmove_s(_Dest, (uint)num2, _First, (uint)num2);
+            memmove_s(_Dest, (uint)byteCount, _First, (uint)byteCount);
         }
-        return ptr;
+        return end;
     }
     internal static unsafe void FillNodeSlots(ATL.NodeSlot** _First, uint _Count, ATL.NodeSlot** _Val, std.ArrayAllocator* _Al)
     {
         ATL.NodeSlot** ptr;
-        uint num = _Count;
+        uint remaining = _Count;
         ptr = _First;
         if (0U < _Count)
         {
             do
             {
                 *(void**)ptr = *(void**)_Val;
-                --num;
+                --remaining;
                 ptr++;
             }
-            while (num > 0U);
+            while (remaining > 0U);
         }
     }
     internal static unsafe void DestroyNodeRange(ATL.NodeSlot** _First, ATL.NodeSlot** _Last, std.ArrayAllocator* _Al)
@@ -603,29 +600,29 @@ internal partial class Module1
     }
     internal static unsafe ATL.NodeSlot** CopyNodeSlotsChecked(ATL.NodeSlot** _First, ATL.NodeSlot** _Last, ATL.NodeSlot** _Dest, std.ArrayAllocator* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
-        uint num = (uint)(int)((byte*)_Last - (byte*)_First >> 2);
-        int num2 = (int)(num * 4U);
-        ATL.NodeSlot** ptr = (ATL.NodeSlot**)((byte*)_Dest + num2);
-        if (num > 0U)
+        uint count = (uint)(int)((byte*)_Last - (byte*)_First >> 2);
+        int byteCount = (int)(count * 4U);
+        ATL.NodeSlot** end = (ATL.NodeSlot**)((byte*)_Dest + byteCount);
+        if (count > 0U)
         {
-            memmove_s(_Dest, (uint)num2, _First, (uint)num2);
+            memmove_s(_Dest, (uint)byteCount, _First, (uint)byteCount);
         }
-        return ptr;
+        return end;
     }
     internal static unsafe void FillNodeSlotsChecked(ATL.NodeSlot** _First, uint _Count, ATL.NodeSlot** _Val, std.ArrayAllocator* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         ATL.NodeSlot** ptr;
-        uint num = _Count;
+        uint remaining = _Count;
         ptr = _First;
         if (0U < _Count)
         {
             do
             {
                 *(void**)ptr = *(void**)_Val;
-                --num;
+                --remaining;
                 ptr++;
             }
-            while (num > 0U);
+            while (remaining > 0U);
         }
     }
     internal static unsafe void DestroyNodeRange(ATL.NodeSlot** _First, ATL.NodeSlot** _Last, std.ArrayAllocator* _Al, std._Scalar_ptr_iterator_tag __unnamed003)
@@ -638,17 +635,17 @@ internal partial class Module1
     internal static unsafe void FillNodeSlotsUnchecked(ATL.NodeSlot** _First, uint _Count, ATL.NodeSlot** _Val)
     {
         ATL.NodeSlot** ptr;
-        uint num = _Count;
+        uint remaining = _Count;
         ptr = _First;
         if (0U < _Count)
         {
             do
             {
                 *(void**)ptr = *(void**)_Val;
-                --num;
+                --remaining;
                 ptr++;
             }
-            while (num > 0U);
+            while (remaining > 0U);
         }
     }
     internal static unsafe std.random_access_iterator_tag* NodeIteratorCategory(std.random_access_iterator_tag* a, ATL.NodeSlot*** b)
@@ -658,17 +655,17 @@ internal partial class Module1
     internal static unsafe void FillNodeSlotsRange(ATL.NodeSlot** _First, uint _Count, ATL.NodeSlot** _Val, std.random_access_iterator_tag __unnamed003, std._Range_checked_iterator_tag __unnamed004)
     {
         ATL.NodeSlot** ptr;
-        uint num = _Count;
+        uint remaining = _Count;
         ptr = _First;
         if (0U < _Count)
         {
             do
             {
                 *(void**)ptr = *(void**)_Val;
-                --num;
+                --remaining;
                 ptr++;
             }
-            while (num > 0U);
+            while (remaining > 0U);
         }
     }
     internal static unsafe void FillNodeSlotsRange(ATL.NodeSlot** _First, uint _Count, ATL.NodeSlot** _Val, std._Range_checked_iterator_tag __unnamed003)
@@ -831,11 +828,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Gdiplus.Status CreateBitmapHandle(Gdiplus.Bitmap* a, Gdiplus.Color* colorBackground, HBITMAP__** hbmReturn)
     {
-        uint num = *(uint*)colorBackground;
+        uint background = *(uint*)colorBackground;
 
         Gdiplus.Status result;
 
-        Gdiplus.Status status = GdipCreateHBITMAPFromBitmap(*(Gdiplus.GpBitmap**)((byte*)a + 4), hbmReturn, num);
+        Gdiplus.Status status = GdipCreateHBITMAPFromBitmap(*(Gdiplus.GpBitmap**)((byte*)a + 4), hbmReturn, background);
 
         if (status != 0)
         {
@@ -954,10 +951,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe OdGeVector3d* DivideVector3d(OdGeVector3d* a, OdGeVector3d* b, double scale)
     {
-        double num = 1.0 / scale;
-        *(double*)b = *(double*)a * num;
-        *(double*)((byte*)b + 8) = *(double*)((byte*)a + 8) * num;
-        *(double*)((byte*)b + 16) = *(double*)((byte*)a + 16) * num;
+        double inverse = 1.0 / scale;
+        *(double*)b = *(double*)a * inverse;
+        *(double*)((byte*)b + 8) = *(double*)((byte*)a + 8) * inverse;
+        *(double*)((byte*)b + 16) = *(double*)((byte*)a + 16) * inverse;
         return b;
     }
     internal static unsafe OdGeVector3d* NegateVector3d(OdGeVector3d* a, OdGeVector3d* b)

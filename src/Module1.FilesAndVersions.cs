@@ -211,20 +211,20 @@ internal partial class Module1
 			offset = *(int*)((IntPtr)f2 + 20) - *(int*)((IntPtr)f2 + 24) + *(int*)((IntPtr)f2 + 4) + offset;
 		}
 		*(short*)((IntPtr)f2 + 28) = 0;
-		int num = *(int*)((IntPtr)f2 + 4);
+		int blockStart = *(int*)((IntPtr)f2 + 4);
 		// A refill happens only when the target lies outside the loaded block [start,
 		// start+length). The new start is the target masked by odiopositionmask, which aligns it
 		// to a block boundary.
-		if (offset < num || offset >= *(ushort*)((IntPtr)f2 + 16) + num)
+		if (offset < blockStart || offset >= *(ushort*)((IntPtr)f2 + 16) + blockStart)
 		{
 			*(int*)((IntPtr)f2 + 4) = odiopositionmask & offset;
 			odior_filbuf((ODIO_FILESTRU*)f2);
 		}
 		// The cursor and the remaining count (offset 12) are rebuilt from the in-block distance.
 		// For example, block 4096 and target 4100 give cursor base+4 and remaining length-4.
-		ushort num2 = (ushort)(offset - *(int*)((IntPtr)f2 + 4));
-		*(int*)((IntPtr)f2 + 20) = num2 + *(int*)((IntPtr)f2 + 24);
-		*(int*)((IntPtr)f2 + 12) = *(ushort*)((IntPtr)f2 + 16) - num2;
+		ushort inBlock = (ushort)(offset - *(int*)((IntPtr)f2 + 4));
+		*(int*)((IntPtr)f2 + 20) = inBlock + *(int*)((IntPtr)f2 + 24);
+		*(int*)((IntPtr)f2 + 12) = *(ushort*)((IntPtr)f2 + 16) - inBlock;
 		return 0;
 	}
 
@@ -234,26 +234,26 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* odior_fopen(void* path)
 	{
-		ODIO_FILESTRU* ptr = (ODIO_FILESTRU*)malloc(288u);
-		if (ptr == null)
+		ODIO_FILESTRU* f = (ODIO_FILESTRU*)malloc(288u);
+		if (f == null)
 		{
 			return null;
 		}
 		int value = _open((sbyte*)path, 32768, 0);
-		*(int*)((IntPtr)ptr + 8) = value;
+		*(int*)((IntPtr)f + 8) = value;
 		if (value == -1)
 		{
-			free(ptr);
+			free(f);
 			return null;
 		}
-		*(int*)((IntPtr)ptr + 12) = 0;
-		*(short*)((IntPtr)ptr + 16) = 0;
-		*(short*)((IntPtr)ptr + 28) = 0;
-		*(int*)((IntPtr)ptr + 4) = 0;
-		*(int*)((IntPtr)ptr + 24) = 0;
-		*(int*)((IntPtr)ptr + 20) = 0;
-		*(short*)((IntPtr)ptr + 30) = -1;
-		*(int*)ptr = 0;
+		*(int*)((IntPtr)f + 12) = 0;
+		*(short*)((IntPtr)f + 16) = 0;
+		*(short*)((IntPtr)f + 28) = 0;
+		*(int*)((IntPtr)f + 4) = 0;
+		*(int*)((IntPtr)f + 24) = 0;
+		*(int*)((IntPtr)f + 20) = 0;
+		*(short*)((IntPtr)f + 30) = -1;
+		*(int*)f = 0;
 		int i = 0;
 		// All buffer pointers are zeroed first so that odior_fclose can free a partly built record
 		// without touching garbage.
@@ -261,7 +261,7 @@ internal partial class Module1
 		{
 			do
 			{
-				*(int*)((IntPtr)ptr + (i + 2) * 16) = 0;
+				*(int*)((IntPtr)f + (i + 2) * 16) = 0;
 				i = (short)(i + 1);
 			}
 			while (i < odioreadbufs);
@@ -271,41 +271,41 @@ internal partial class Module1
 		{
 			do
 			{
-				void* ptr2 = malloc((uint)odioblocksize);
-				*(int*)((IntPtr)ptr + (i + 2) * 16) = (int)ptr2;
+				void* buffer = malloc((uint)odioblocksize);
+				*(int*)((IntPtr)f + (i + 2) * 16) = (int)buffer;
 				// When an allocation fails the record is closed and freed, and the open fails.
-				if (ptr2 == null)
+				if (buffer == null)
 				{
-					odior_fclose(ptr);
+					odior_fclose(f);
 					return null;
 				}
-				ODIO_FILESTRU* ptr3 = (ODIO_FILESTRU*)((IntPtr)ptr + i * 16);
-				*(short*)((IntPtr)ptr3 + 40) = 0;
-				*(int*)((IntPtr)ptr3 + 44) = -1;
-				*(int*)((IntPtr)ptr3 + 36) = -1;
+				ODIO_FILESTRU* slot = (ODIO_FILESTRU*)((IntPtr)f + i * 16);
+				*(short*)((IntPtr)slot + 40) = 0;
+				*(int*)((IntPtr)slot + 44) = -1;
+				*(int*)((IntPtr)slot + 36) = -1;
 				i = (short)(i + 1);
 			}
 			while (i < odioreadbufs);
 		}
-		*(short*)((IntPtr)ptr + 28) = 0;
-		// This repeats the odior_fseek(ptr, 0, 0) logic inline. It always loads the first block,
+		*(short*)((IntPtr)f + 28) = 0;
+		// This repeats the odior_fseek(f, 0, 0) logic inline. It always loads the first block,
 		// which sets the EOF flag for an empty file.
-		int num = *(int*)((IntPtr)ptr + 4);
-		if (0 < num || 0 >= *(ushort*)((IntPtr)ptr + 16) + num)
+		int blockStart = *(int*)((IntPtr)f + 4);
+		if (0 < blockStart || 0 >= *(ushort*)((IntPtr)f + 16) + blockStart)
 		{
-			*(int*)((IntPtr)ptr + 4) = 0;
-			odior_filbuf(ptr);
+			*(int*)((IntPtr)f + 4) = 0;
+			odior_filbuf(f);
 		}
-		ushort num2 = (ushort)(-*(int*)((IntPtr)ptr + 4));
-		*(int*)((IntPtr)ptr + 20) = num2 + *(int*)((IntPtr)ptr + 24);
-		*(int*)((IntPtr)ptr + 12) = *(ushort*)((IntPtr)ptr + 16) - num2;
+		ushort inBlock = (ushort)(-*(int*)((IntPtr)f + 4));
+		*(int*)((IntPtr)f + 20) = inBlock + *(int*)((IntPtr)f + 24);
+		*(int*)((IntPtr)f + 12) = *(ushort*)((IntPtr)f + 16) - inBlock;
 		// An empty file, with EOF set after the first fill, counts as an open failure.
-		if (*(short*)((IntPtr)ptr + 28) != 0)
+		if (*(short*)((IntPtr)f + 28) != 0)
 		{
-			odior_fclose(ptr);
+			odior_fclose(f);
 			return null;
 		}
-		return ptr;
+		return f;
 	}
 
 	/// <summary>
@@ -314,23 +314,23 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int odior_fclose(void* f2)
 	{
-		short num = 0;
+		short i = 0;
 		if (0 < odioreadbufs)
 		{
 			do
 			{
-				uint num3 = (uint)(*(int*)((IntPtr)f2 + (num + 2) * 16));
-				if (num3 != 0)
+				uint buffer = (uint)(*(int*)((IntPtr)f2 + (i + 2) * 16));
+				if (buffer != 0)
 				{
-					free((void*)num3);
+					free((void*)buffer);
 				}
-				ODIO_FILESTRU* intPtr = (ODIO_FILESTRU*)((IntPtr)f2 + num * 16);
-				*(int*)((IntPtr)intPtr + 44) = -1;
-				*(short*)((IntPtr)intPtr + 40) = 0;
-				*(int*)((IntPtr)intPtr + 36) = -1;
-				num = (short)(num + 1);
+				ODIO_FILESTRU* slot = (ODIO_FILESTRU*)((IntPtr)f2 + i * 16);
+				*(int*)((IntPtr)slot + 44) = -1;
+				*(short*)((IntPtr)slot + 40) = 0;
+				*(int*)((IntPtr)slot + 36) = -1;
+				i = (short)(i + 1);
 			}
-			while (num < odioreadbufs);
+			while (i < odioreadbufs);
 		}
 		short result = (short)_close(*(int*)((IntPtr)f2 + 8));
 		free(f2);
@@ -535,15 +535,15 @@ internal partial class Module1
 		// For example, "abc" gives 16 bytes. Error 122 (ERROR_INSUFFICIENT_BUFFER) triggers a size
 		// query and one retry. Any other failure throws.
 		int value = lstrlenW(psz) + 1;
-		int num = value << 2;
-		AllocConvertBuffer((sbyte**)a, num, (sbyte*)((IntPtr)a + 4), 260);
-		if (WideCharToMultiByte(nConvertCodePage, 0u, psz, value, *(int*)a, num, 0, 0) == 0)
+		int byteCount = value << 2;
+		AllocConvertBuffer((sbyte**)a, byteCount, (sbyte*)((IntPtr)a + 4), 260);
+		if (WideCharToMultiByte(nConvertCodePage, 0u, psz, value, *(int*)a, byteCount, 0, 0) == 0)
 		{
 			if (GetLastError() == 122u)
 			{
-				num = WideCharToMultiByte(nConvertCodePage, 0u, psz, value, 0, 0, 0, 0);
-				AllocConvertBuffer((sbyte**)a, num, (sbyte*)((IntPtr)a + 4), 260);
-				if (WideCharToMultiByte(nConvertCodePage, 0u, psz, value, *(int*)a, num, 0, 0) != 0)
+				byteCount = WideCharToMultiByte(nConvertCodePage, 0u, psz, value, 0, 0, 0, 0);
+				AllocConvertBuffer((sbyte**)a, byteCount, (sbyte*)((IntPtr)a + 4), 260);
+				if (WideCharToMultiByte(nConvertCodePage, 0u, psz, value, *(int*)a, byteCount, 0, 0) != 0)
 				{
 					return;
 				}
@@ -579,21 +579,21 @@ internal partial class Module1
 		{
 			fqf(-2147024809);
 		}
-		void* ptr = (void*)*(int*)ppBuff;
-		if (ptr != pszFixedBuffer)
+		void* buffer = (void*)*(int*)ppBuff;
+		if (buffer != pszFixedBuffer)
 		{
 			if (nLength > nFixedBufferLength)
 			{
-				void* ptr2 = _recalloc(ptr, (uint)nLength, 1u);
-				if (ptr2 == null)
+				void* grown = _recalloc(buffer, (uint)nLength, 1u);
+				if (grown == null)
 				{
 					fqf(-2147024882);
 				}
-				*(int*)ppBuff = (int)ptr2;
+				*(int*)ppBuff = (int)grown;
 			}
 			else
 			{
-				free(ptr);
+				free(buffer);
 				*(int*)ppBuff = (int)pszFixedBuffer;
 			}
 		}
@@ -632,16 +632,16 @@ internal partial class Module1
 	internal static void ThrowLastWin32Error()
 	{
 		uint lastError = GetLastError();
-		int num;
+		int hr;
 		if ((int)lastError <= 0)
 		{
-			num = (int)lastError;
+			hr = (int)lastError;
 		}
 		else
 		{
-			num = (int)(((lastError & 0xFFFF) | 0x80070000) & 0xFFFFFFFFu);
+			hr = (int)(((lastError & 0xFFFF) | 0x80070000) & 0xFFFFFFFFu);
 		}
-		fqf(num);
+		fqf(hr);
 	}
 
 	internal unsafe static int DeleteFile(char* lpFileName)
@@ -905,15 +905,15 @@ internal partial class Module1
 	/// </summary>
 	internal static IDwgDMPoint FindNearestPoint(IDwgDMPoint from, IDwgDMPoint[] points)
 	{
-		double num = double.MaxValue;
+		double nearest = double.MaxValue;
 		IDwgDMPoint result = null;
-		foreach (IDwgDMPoint iDwgDMPoint in points)
+		foreach (IDwgDMPoint point in points)
 		{
-			double num2 = from.DistanceTo(iDwgDMPoint);
-			if (num2 < num)
+			double distance = from.DistanceTo(point);
+			if (distance < nearest)
 			{
-				num = num2;
-				result = iDwgDMPoint;
+				nearest = distance;
+				result = point;
 			}
 		}
 		return result;
@@ -944,8 +944,8 @@ internal partial class Module1
 	{
 		// Comparing iterators from different lists, or an unbound iterator, calls the CRT
 		// invalid-parameter handler.
-		uint num = (uint)(*(int*)a);
-		if (num == 0 || (int)num != *(int*)_Right)
+		uint container = (uint)(*(int*)a);
+		if (container == 0 || (int)container != *(int*)_Right)
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -1090,10 +1090,10 @@ internal partial class Module1
 
 	internal unsafe static void ClearVector(std.ValueVector* a)
 	{
-		uint num = (uint)(*(int*)((IntPtr)a + 12));
-		if (num != 0)
+		uint buffer = (uint)(*(int*)((IntPtr)a + 12));
+		if (buffer != 0)
 		{
-			@delete((void*)num);
+			@delete((void*)buffer);
 		}
 		*(int*)((IntPtr)a + 12) = 0;
 		*(int*)((IntPtr)a + 16) = 0;
@@ -1106,21 +1106,20 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static std.AuxContainerHolder* InitAuxContainer(std.AuxContainerHolder* a, std.AllocatorHolder* _Al)
 	{
-		void* ptr = @new(4u);
-		std._Aux_cont* ptr2 = (std._Aux_cont*)ptr;
-		std._Aux_cont* ptr3;
+		void* memory = @new(4u);
+		std._Aux_cont* result;
 		bool flag = false;
 		try
 		{
-			if (ptr != null)
+			if (memory != null)
 			{
-				*(int*)ptr = (int)a;
-				ptr3 = (std._Aux_cont*)ptr;
+				*(int*)memory = (int)a;
+				result = (std._Aux_cont*)memory;
 				flag = true;
 			}
 			else
 			{
-				ptr3 = null;
+				result = null;
 				flag = true;
 			}
 		}
@@ -1128,10 +1127,10 @@ internal partial class Module1
 		{
 			if (!flag)
 			{
-				@delete(ptr2, ptr);
+				@delete(memory, memory);
 			}
 		}
-		*(int*)a = (int)ptr3;
+		*(int*)a = (int)result;
 		return a;
 	}
 

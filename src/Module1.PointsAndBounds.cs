@@ -142,8 +142,8 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool HasBoundsData(CBounds2d* a)
     {
-        int num = *(int*)((byte*)a + 64);
-        return (num & 0x1) != 0 || (num & 0x2) != 0;
+        int flags = *(int*)((byte*)a + 64);
+        return (flags & 0x1) != 0 || (flags & 0x2) != 0;
     }
 
     /// <summary>
@@ -187,34 +187,34 @@ internal partial class Module1
                 {
                     do
                     {
-                        uint num;
+                        uint previous;
                         // Index 0 pairs with the last element, which is what closes the outline.
                         if (index == 0)
                         {
                             std.ExtentsSet* i = (std.ExtentsSet*)((byte*)a + 32);
-                            num = (uint)(((*(int*)((byte*)i + 16) - *(int*)((byte*)i + 12)) >> 4) - 1);
+                            previous = (uint)(((*(int*)((byte*)i + 16) - *(int*)((byte*)i + 12)) >> 4) - 1);
                         }
                         else
                         {
-                            num = index - 0x1u;
+                            previous = index - 0x1u;
                         }
 
                         std.ExtentsSet* n = (std.ExtentsSet*)((byte*)a + 32);
-                        if (num >= (uint)((*(int*)((byte*)n + 16) - *(int*)((byte*)n + 12)) >> 4))
+                        if (previous >= (uint)((*(int*)((byte*)n + 16) - *(int*)((byte*)n + 12)) >> 4))
                         {
                             _invalid_parameter_noinfo();
                         }
 
-                        OdGePoint2d* num2 = (OdGePoint2d*)((int)(num * 16u) + *(int*)((byte*)n + 12));
+                        OdGePoint2d* previousPoint = (OdGePoint2d*)((int)(previous * 16u) + *(int*)((byte*)n + 12));
                         std.ExtentsSet* h = (std.ExtentsSet*)((byte*)a + 32);
                         if (index >= (uint)((*(int*)((byte*)h + 16) - *(int*)((byte*)h + 12)) >> 4))
                         {
                             _invalid_parameter_noinfo();
                         }
 
-                        OdGePoint2d* num3 = (OdGePoint2d*)((int)(index * 16u) + *(int*)((byte*)h + 12));
-                        double dy = *(double*)((byte*)num3 + 8) - *(double*)((byte*)num2 + 8);
-                        double dx = *(double*)num3 - *(double*)num2;
+                        OdGePoint2d* point = (OdGePoint2d*)((int)(index * 16u) + *(int*)((byte*)h + 12));
+                        double dy = *(double*)((byte*)point + 8) - *(double*)((byte*)previousPoint + 8);
+                        double dx = *(double*)point - *(double*)previousPoint;
                         *(double*)((byte*)a + 56) = System.Math.Sqrt(dx * dx + dy * dy) + *(double*)((byte*)a + 56);
                         index = index + 1;
                         c = (std.ExtentsSet*)((byte*)a + 32);
@@ -308,13 +308,13 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool UnionBounds(CBounds2d* a, CBounds2d* bounds)
     {
-        int num = *(int*)((byte*)bounds + 64);
-        bool flag = ((num & 0x1) != 0 || (num & 0x2) != 0);
-        if (flag)
+        int flags = *(int*)((byte*)bounds + 64);
+        bool hasData = ((flags & 0x1) != 0 || (flags & 0x2) != 0);
+        if (hasData)
         {
-            bool flag2 = ((*(int*)((byte*)a + 64) & 0x2) == 0 &&
-                          (num & 0x2) == 0);
-            if (flag2)
+            bool extentsOnly = ((*(int*)((byte*)a + 64) & 0x2) == 0 &&
+                          (flags & 0x2) == 0);
+            if (extentsOnly)
             {
                 // In the extents-only path the flags are set to exactly 1 and the cached length is
                 // reset to -1, so any stale points or length from before the merge are not reused.
@@ -327,7 +327,7 @@ internal partial class Module1
             }
 
             std.ExtentsSet* c;
-            if ((num & 0x2) != 0)
+            if ((flags & 0x2) != 0)
             {
                 c = (std.ExtentsSet*)((byte*)bounds + 32);
             }
@@ -345,51 +345,50 @@ internal partial class Module1
 
     /// <summary>
     /// Vector copy-assignment in three cases: fits in the current size, fits in the capacity, or
-    /// needs reallocation. In the middle case the first num9 points overwrite live elements and the
+    /// needs reallocation. In the middle case the first size points overwrite live elements and the
     /// rest are built in uninitialized space past the old end. Self-assignment does nothing.
     /// </summary>
     internal static unsafe std.ExtentsSet* CopyAssignVector(std.ExtentsSet* a, std.ExtentsSet* _Right)
     {
         if (a != _Right)
         {
-            int num;
-            OdGePoint2d* num3;
-            int num4;
-            int num9;
-            int num11;
-            int num19 = *(int*)((byte*)_Right + 16);
+            int begin;
+            OdGePoint2d* copyEnd;
+            int capacity;
+            int size;
+            int count;
+            int rightEnd = *(int*)((byte*)_Right + 16);
             int rightBegin = *(int*)((byte*)_Right + 12);
-            num11 = (num19 - rightBegin) >> 4;
-            if (num11 == 0)
+            count = (rightEnd - rightBegin) >> 4;
+            if (count == 0)
             {
                 ClearVector((std.ValueVector*)a);
             }
             else
             {
-                num = *(int*)((byte*)a + 12);
-                num9 = ((*(int*)((byte*)a + 16) - num) >> 4);
-                if ((uint)num11 <= (uint)num9)
+                begin = *(int*)((byte*)a + 12);
+                size = ((*(int*)((byte*)a + 16) - begin) >> 4);
+                if ((uint)count <= (uint)size)
                 {
-                    CopyPoints((OdGePoint2d*)rightBegin, (OdGePoint2d*)num19, (OdGePoint2d*)num);
+                    CopyPoints((OdGePoint2d*)rightBegin, (OdGePoint2d*)rightEnd, (OdGePoint2d*)begin);
                     *(int*)((byte*)a + 16) = ((*(int*)((byte*)_Right + 16) - *(int*)((byte*)_Right + 12)) >> 4) * 16 + *(int*)((byte*)a + 12);
                 }
                 else
                 {
-                    if (num == 0)
+                    if (begin == 0)
                     {
-                        num4 = 0;
+                        capacity = 0;
                     }
                     else
                     {
-                        num4 = (*(int*)((byte*)a + 20) - num) >> 4;
+                        capacity = (*(int*)((byte*)a + 20) - begin) >> 4;
                     }
 
-                    if ((uint)num11 <= (uint)num4)
+                    if ((uint)count <= (uint)capacity)
                     {
-                        int num5 = *(int*)((byte*)_Right + 12);
-                        num3 = (OdGePoint2d*)(num9 * 16 + num5);
-                        CopyPoints((OdGePoint2d*)num5, num3, (OdGePoint2d*)num);
-                        *(int*)((byte*)a + 16) = (int)CopyPointsUninitialized(a, num3,
+                        copyEnd = (OdGePoint2d*)(size * 16 + rightBegin);
+                        CopyPoints((OdGePoint2d*)rightBegin, copyEnd, (OdGePoint2d*)begin);
+                        *(int*)((byte*)a + 16) = (int)CopyPointsUninitialized(a, copyEnd,
                                                                        (OdGePoint2d*)*(int*)((byte*)_Right + 16),
                                                                        (OdGePoint2d*)*(int*)((byte*)a + 16));
                     }
@@ -397,9 +396,9 @@ internal partial class Module1
                     {
                         // The old block is freed before allocating. When AllocateVector fails or
                         // the source is empty, begin, end and capacity are all left zeroed.
-                        if (num != 0)
+                        if (begin != 0)
                         {
-                            delete((void*)num);
+                            delete((void*)begin);
                         }
 
                         uint u = (uint)((*(int*)((byte*)_Right + 16) - *(int*)((byte*)_Right + 12)) >> 4);
@@ -485,15 +484,15 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint GetVectorCapacity(std.ExtentsSet* a)
     {
-        uint num = (uint)(*(int*)((byte*)a + 12));
+        uint begin = (uint)(*(int*)((byte*)a + 12));
         int result;
-        if (num == 0)
+        if (begin == 0)
         {
             result = 0;
         }
         else
         {
-            result = (*(int*)((byte*)a + 20) - (int)num) >> 4;
+            result = (*(int*)((byte*)a + 20) - (int)begin) >> 4;
         }
 
         return (uint)result;
@@ -538,10 +537,10 @@ internal partial class Module1
             ThrowLengthError();
         }
 
-        OdGePoint2d* num = AllocatePoints((std.PointAllocator*)((byte*)a + 8), _Capacity);
-        *(int*)((byte*)a + 12) = (int)num;
-        *(int*)((byte*)a + 16) = (int)num;
-        *(int*)((byte*)a + 20) = (int)((int)_Capacity * 16 + (nint)num);
+        OdGePoint2d* points = AllocatePoints((std.PointAllocator*)((byte*)a + 8), _Capacity);
+        *(int*)((byte*)a + 12) = (int)points;
+        *(int*)((byte*)a + 16) = (int)points;
+        *(int*)((byte*)a + 20) = (int)((int)_Capacity * 16 + (nint)points);
         return true;
     }
 
@@ -551,10 +550,10 @@ internal partial class Module1
 
     internal static unsafe void ReleaseVector(std.ExtentsSet* a)
     {
-        uint num = (uint)(*(int*)((byte*)a + 12));
-        if (num != 0)
+        uint begin = (uint)(*(int*)((byte*)a + 12));
+        if (begin != 0)
         {
-            delete((void*)num);
+            delete((void*)begin);
         }
 
         *(int*)((byte*)a + 12) = 0;
@@ -568,16 +567,15 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.AuxContainerHolder* AllocateAuxContainer(std.AuxContainerHolder* a, std.PointAllocator* _Al)
     {
-        void* num = @new(4u);
+        void* memory = @new(4u);
         std._Aux_cont* result;
-        std._Aux_cont* num2 = (std._Aux_cont*)num;
         bool flag = false;
         try
         {
-            if (num != null)
+            if (memory != null)
             {
-                *(int*)num = (int)a;
-                result = (std._Aux_cont*)num;
+                *(int*)memory = (int)a;
+                result = (std._Aux_cont*)memory;
             }
             else
             {
@@ -590,7 +588,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                delete(num2, num);
+                delete(memory, memory);
             }
         }
 
@@ -665,16 +663,15 @@ internal partial class Module1
 
     internal static unsafe std.IteratorAuxHolder* AllocateIteratorAux(std.IteratorAuxHolder* a, std.PointAllocator* _Al)
     {
-        void* num = @new(4u);
+        void* memory = @new(4u);
         std._Aux_cont* result;
-        std._Aux_cont* num2 = (std._Aux_cont*)num;
         bool flag = false;
         try
         {
-            if (num != null)
+            if (memory != null)
             {
-                *(int*)num = (int)a;
-                result = (std._Aux_cont*)num;
+                *(int*)memory = (int)a;
+                result = (std._Aux_cont*)memory;
             }
             else
             {
@@ -687,7 +684,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                delete(num2, num);
+                delete(memory, memory);
             }
         }
 
@@ -936,12 +933,12 @@ internal partial class Module1
                 c = height;
             }
 
-            double num = (d - 1.0) * c;
-            if (num < minDeviation)
+            double deviation = (d - 1.0) * c;
+            if (deviation < minDeviation)
             {
                 d = minDeviation / c + 1.0;
             }
-            else if (num > maxDeviation)
+            else if (deviation > maxDeviation)
             {
                 d = maxDeviation / c + 1.0;
             }
@@ -1074,17 +1071,17 @@ internal partial class Module1
                                                    OdGePoint2d* _Last,
                                                    CConvexHull.PointSorterByDistanceToOrigin _Pred)
     {
-        int num = (int)(((byte*)_Last - (byte*)_First) >> 4);
-        if (40 < num)
+        int count = (int)(((byte*)_Last - (byte*)_First) >> 4);
+        if (40 < count)
         {
-            uint num2 = (uint)((num + 1) / 8);
-            int num3 = (int)num2 * 16 * 2;
-            int num4 = (int)num2 * 16;
-            MedianOfThree(_First, (OdGePoint2d*)(num4 + (nint)_First), (OdGePoint2d*)(num3 + (nint)_First), _Pred);
-            MedianOfThree((OdGePoint2d*)((nint)_Mid - num4), _Mid, (OdGePoint2d*)(num4 + (nint)_Mid), _Pred);
-            OdGePoint2d* num5 = (OdGePoint2d*)((nint)_Last - num4);
-            MedianOfThree((OdGePoint2d*)((nint)_Last - num3), num5, _Last, _Pred);
-            MedianOfThree((OdGePoint2d*)(num4 + (nint)_First), _Mid, num5, _Pred);
+            uint step = (uint)((count + 1) / 8);
+            int twoStepBytes = (int)step * 16 * 2;
+            int stepBytes = (int)step * 16;
+            MedianOfThree(_First, (OdGePoint2d*)(stepBytes + (nint)_First), (OdGePoint2d*)(twoStepBytes + (nint)_First), _Pred);
+            MedianOfThree((OdGePoint2d*)((nint)_Mid - stepBytes), _Mid, (OdGePoint2d*)(stepBytes + (nint)_Mid), _Pred);
+            OdGePoint2d* lastLessStep = (OdGePoint2d*)((nint)_Last - stepBytes);
+            MedianOfThree((OdGePoint2d*)((nint)_Last - twoStepBytes), lastLessStep, _Last, _Pred);
+            MedianOfThree((OdGePoint2d*)(stepBytes + (nint)_First), _Mid, lastLessStep, _Pred);
         }
         else
         {

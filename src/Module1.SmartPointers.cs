@@ -187,8 +187,8 @@ internal partial class Module1 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool OdEqual(double x, double y, double tol)
 	{
-		double num = x - y;
-		return !(num > tol) && !(num < -tol);
+		double difference = x - y;
+		return !(difference > tol) && !(difference < -tol);
 	}
 
 	/// <summary>
@@ -198,12 +198,12 @@ internal partial class Module1 {
 	/// </summary>
 	internal unsafe static OdGePoint3d* ScalePoint(OdGePoint3d* a, OdGePoint3d* b, double scale)
 	{
-		double num = 1.0 / scale;
+		double inverse = 1.0 / scale;
 		double* source = (double*)a;
 		double* result = (double*)b;
-		result[0] = source[0] * num;
-		result[1] = source[1] * num;
-		result[2] = source[2] * num;
+		result[0] = source[0] * inverse;
+		result[1] = source[1] * inverse;
+		result[2] = source[2] * inverse;
 		return b;
 	}
 
@@ -266,9 +266,9 @@ internal partial class Module1 {
 	{
 		if (_Left != _Right)
 		{
-			double num = *_Left;
+			double swap = *_Left;
 			*_Left = *_Right;
-			*_Right = num;
+			*_Right = swap;
 		}
 	}
 
@@ -957,10 +957,10 @@ internal partial class Module1 {
 	/// </summary>
 	internal unsafe static int CreateSafeArray(ATL.es* a, tagSAFEARRAYBOUND* pBound, uint uDims)
 	{
-		int num2;
+		int hr;
 		if (*(tagSAFEARRAY**)a != null)
 		{
-			num2 = -2147467259;
+			hr = -2147467259;
 		}
 		else if (pBound != null && uDims != 0U)
 		{
@@ -968,20 +968,20 @@ internal partial class Module1 {
 			*(tagSAFEARRAY**)a = ptr;
 			if (ptr == null)
 			{
-				num2 = -2147024882;
+				hr = -2147024882;
 			}
 			else
 			{
 				// On success the array stays locked. ReleaseSafeArray and DestroySafeArray unlock
 				// it before destroying it.
-				num2 = Module1.SafeArrayLock(ptr);
+				hr = Module1.SafeArrayLock(ptr);
 			}
 		}
 		else
 		{
-			num2 = -2147024809;
+			hr = -2147024809;
 		}
-		return num2;
+		return hr;
 	}
 
 	/// <summary>
@@ -990,21 +990,21 @@ internal partial class Module1 {
 	/// </summary>
 	internal unsafe static int DestroySafeArray(ATL.es* a)
 	{
-		int num = 0;
+		int hr = 0;
 		tagSAFEARRAY* ptr = *(tagSAFEARRAY**)a;
 		if (ptr != null)
 		{
-			num = Module1.SafeArrayUnlock(ptr);
-			if (num >= 0)
+			hr = Module1.SafeArrayUnlock(ptr);
+			if (hr >= 0)
 			{
-				num = Module1.SafeArrayDestroy(*(tagSAFEARRAY**)a);
-				if (num >= 0)
+				hr = Module1.SafeArrayDestroy(*(tagSAFEARRAY**)a);
+				if (hr >= 0)
 				{
 					*(tagSAFEARRAY**)a = null;
 				}
 			}
 		}
-		return num;
+		return hr;
 	}
 
 	internal unsafe static OdDbDictionary* GetDictionaryS(nx* a)

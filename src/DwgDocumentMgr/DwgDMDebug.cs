@@ -13,8 +13,7 @@ namespace DwgDocumentMgr
         /// </summary>
         virtual public long Pulse()
         {
-            DateTime now = DateTime.Now;
-            return now.Ticks;
+            return DateTime.Now.Ticks;
         }
 
         virtual public void NullDereferenceUnmanaged()

@@ -14,13 +14,13 @@ namespace DwgDocumentMgr
             {
                 foreach (IDwgDMObject obj in Elements)
                 {
-                    IDwgDMLayout ddml = obj as IDwgDMLayout;
-                    if (null == ddml)
+                    IDwgDMLayout layout = obj as IDwgDMLayout;
+                    if (null == layout)
                         continue;
 
-                    if (ddml.IsModelLayout || ddml.Name == "Model")
+                    if (layout.IsModelLayout || layout.Name == "Model")
                     {
-                        return ddml;
+                        return layout;
                     }
                 }
 
