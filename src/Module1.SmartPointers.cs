@@ -17,14 +17,14 @@ internal partial class Module1 {
 	/// The held pointer is zeroed before jbv runs, so the attach never treats uninitialised memory
 	/// as a held object. Every Assign*Ptr helper below follows this order.
 	/// </summary>
-	internal unsafe static ra* AssignRxObjectPtrA(ra* a, OdRxObjectPtr* pObject)
+	internal unsafe static ra* AssignRxObjectPtr(ra* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		jbv(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static ra* AssignBaseObjectPtrA(ra* a, OdBaseObjectPtr* pObject)
+	internal unsafe static ra* AssignBaseObjectPtr(ra* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		jbv(a, *(OdRxObject**)pObject);
@@ -36,14 +36,14 @@ internal partial class Module1 {
 		return *(OdDb2dVertex**)a;
 	}
 
-	internal unsafe static rb* AssignRxObjectPtrB(rb* a, OdRxObjectPtr* pObject)
+	internal unsafe static rb* AssignRxObjectPtr(rb* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		jby(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static rb* AssignBaseObjectPtrB(rb* a, OdBaseObjectPtr* pObject)
+	internal unsafe static rb* AssignBaseObjectPtr(rb* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		jby(a, *(OdRxObject**)pObject);
@@ -65,14 +65,14 @@ internal partial class Module1 {
 		return *(OdDb2dVertex**)a;
 	}
 
-	internal unsafe static qo* AssignRxObjectPtrC(qo* a, OdRxObjectPtr* pObject)
+	internal unsafe static qo* AssignRxObjectPtr(qo* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		jfp(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static qo* AssignBaseObjectPtrC(qo* a, OdBaseObjectPtr* pObject)
+	internal unsafe static qo* AssignBaseObjectPtr(qo* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		jfp(a, *(OdRxObject**)pObject);
@@ -84,14 +84,14 @@ internal partial class Module1 {
 		return *(OdDb2LineAngularDimension**)a;
 	}
 
-	internal unsafe static qp* AssignRxObjectPtrD(qp* a, OdRxObjectPtr* pObject)
+	internal unsafe static qp* AssignRxObjectPtr(qp* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		jjf(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static qp* AssignBaseObjectPtrD(qp* a, OdBaseObjectPtr* pObject)
+	internal unsafe static qp* AssignBaseObjectPtr(qp* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		jjf(a, *(OdRxObject**)pObject);
@@ -103,14 +103,14 @@ internal partial class Module1 {
 		return *(OdDb3PointAngularDimension**)a;
 	}
 
-	internal unsafe static qq* AssignRxObjectPtrE(qq* a, OdRxObjectPtr* pObject)
+	internal unsafe static qq* AssignRxObjectPtr(qq* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		jmv(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static qq* AssignBaseObjectPtrE(qq* a, OdBaseObjectPtr* pObject)
+	internal unsafe static qq* AssignBaseObjectPtr(qq* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		jmv(a, *(OdRxObject**)pObject);
@@ -122,7 +122,7 @@ internal partial class Module1 {
 		return *(OdDbAlignedDimension**)a;
 	}
 
-	internal unsafe static ObjectPointer* AssignBaseObjectPtrF(ObjectPointer* a, OdBaseObjectPtr* pObject)
+	internal unsafe static ObjectPointer* AssignBaseObjectPtr(ObjectPointer* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		ici(a, *(OdRxObject**)pObject);
@@ -240,14 +240,14 @@ internal partial class Module1 {
 		Module1.nkt((OdGeEntity3d*)a);
 	}
 
-	internal unsafe static re* AssignRxObjectPtrG(re* a, OdRxObjectPtr* pObject)
+	internal unsafe static re* AssignRxObjectPtr(re* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		jqw(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static re* AssignBaseObjectPtrG(re* a, OdBaseObjectPtr* pObject)
+	internal unsafe static re* AssignBaseObjectPtr(re* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		jqw(a, *(OdRxObject**)pObject);
@@ -272,14 +272,14 @@ internal partial class Module1 {
 		}
 	}
 
-	internal unsafe static qr* AssignRxObjectPtrH(qr* a, OdRxObjectPtr* pObject)
+	internal unsafe static qr* AssignRxObjectPtr(qr* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		jun(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static qr* AssignBaseObjectPtrH(qr* a, OdBaseObjectPtr* pObject)
+	internal unsafe static qr* AssignBaseObjectPtr(qr* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		jun(a, *(OdRxObject**)pObject);
@@ -291,28 +291,28 @@ internal partial class Module1 {
 		return *(OdDbArcDimension**)a;
 	}
 
-	internal unsafe static mr* AssignRxObjectPtrI(mr* a, OdRxObjectPtr* pObject)
+	internal unsafe static mr* AssignRxObjectPtr(mr* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		gao(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static ql* AssignRxObjectPtrJ(ql* a, OdRxObjectPtr* pObject)
+	internal unsafe static ql* AssignRxObjectPtr(ql* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		gav(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static qm* AssignRxObjectPtrK(qm* a, OdRxObjectPtr* pObject)
+	internal unsafe static qm* AssignRxObjectPtr(qm* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kbp(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static qm* AssignBaseObjectPtrK(qm* a, OdBaseObjectPtr* pObject)
+	internal unsafe static qm* AssignBaseObjectPtr(qm* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kbp(a, *(OdRxObject**)pObject);
@@ -329,14 +329,14 @@ internal partial class Module1 {
 		return *(OdDbEntity**)a;
 	}
 
-	internal unsafe static oi* AssignRxObjectPtrL(oi* a, OdRxObjectPtr* pObject)
+	internal unsafe static oi* AssignRxObjectPtr(oi* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kfr(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static oi* AssignBaseObjectPtrL(oi* a, OdBaseObjectPtr* pObject)
+	internal unsafe static oi* AssignBaseObjectPtr(oi* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kfr(a, *(OdRxObject**)pObject);
@@ -348,35 +348,35 @@ internal partial class Module1 {
 		return *(OdDbLayout**)a;
 	}
 
-	internal unsafe static mp* AssignRxObjectPtrM(mp* a, OdRxObjectPtr* pObject)
+	internal unsafe static mp* AssignRxObjectPtr(mp* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		gac(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static mq* AssignRxObjectPtrN(mq* a, OdRxObjectPtr* pObject)
+	internal unsafe static mq* AssignRxObjectPtr(mq* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		gak(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static ms* AssignRxObjectPtrO(ms* a, OdRxObjectPtr* pObject)
+	internal unsafe static ms* AssignRxObjectPtr(ms* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		gas(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static TableHandle* AssignRxObjectPtrP(TableHandle* a, OdRxObjectPtr* pObject)
+	internal unsafe static TableHandle* AssignRxObjectPtr(TableHandle* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kfz(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static TableHandle* AssignBaseObjectPtrP(TableHandle* a, OdBaseObjectPtr* pObject)
+	internal unsafe static TableHandle* AssignBaseObjectPtr(TableHandle* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kfz(a, *(OdRxObject**)pObject);
@@ -446,14 +446,14 @@ internal partial class Module1 {
 		return b;
 	}
 
-	internal unsafe static rd* AssignRxObjectPtrQ(rd* a, OdRxObjectPtr* pObject)
+	internal unsafe static rd* AssignRxObjectPtr(rd* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kjv(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static rd* AssignBaseObjectPtrQ(rd* a, OdBaseObjectPtr* pObject)
+	internal unsafe static rd* AssignBaseObjectPtr(rd* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kjv(a, *(OdRxObject**)pObject);
@@ -478,14 +478,14 @@ internal partial class Module1 {
 		odrxFree(p);
 	}
 
-	internal unsafe static qs* AssignRxObjectPtrR(qs* a, OdRxObjectPtr* pObject)
+	internal unsafe static qs* AssignRxObjectPtr(qs* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		knn(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static qs* AssignBaseObjectPtrR(qs* a, OdBaseObjectPtr* pObject)
+	internal unsafe static qs* AssignBaseObjectPtr(qs* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		knn(a, *(OdRxObject**)pObject);
@@ -502,7 +502,7 @@ internal partial class Module1 {
 		return *(OdDbDictionaryIterator**)a;
 	}
 
-	internal unsafe static nx* AssignBaseObjectPtrS(nx* a, OdBaseObjectPtr* pObject)
+	internal unsafe static nx* AssignBaseObjectPtr(nx* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		knv(a, *(OdRxObject**)pObject);
@@ -646,7 +646,7 @@ internal partial class Module1 {
 		return *(tagSAFEARRAY**)a;
 	}
 
-	internal unsafe static ny* AssignBaseObjectPtrT(ny* a, OdBaseObjectPtr* pObject)
+	internal unsafe static ny* AssignBaseObjectPtr(ny* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kxt(a, *(OdRxObject**)pObject);
@@ -658,7 +658,7 @@ internal partial class Module1 {
 		return *(OdDbDictionaryVar**)a;
 	}
 
-	internal unsafe static oc* AssignBaseObjectPtrU(oc* a, OdBaseObjectPtr* pObject)
+	internal unsafe static oc* AssignBaseObjectPtr(oc* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kxv(a, *(OdRxObject**)pObject);
@@ -670,7 +670,7 @@ internal partial class Module1 {
 		return *(OdDbProxyObject**)a;
 	}
 
-	internal unsafe static oh* AssignBaseObjectPtrV(oh* a, OdBaseObjectPtr* pObject)
+	internal unsafe static oh* AssignBaseObjectPtr(oh* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kxx(a, *(OdRxObject**)pObject);
@@ -682,14 +682,14 @@ internal partial class Module1 {
 		return *(OdDbPlotSettings**)a;
 	}
 
-	internal unsafe static oj* AssignBaseObjectPtrW(oj* a, OdBaseObjectPtr* pObject)
+	internal unsafe static oj* AssignBaseObjectPtr(oj* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		fzs(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static om* AssignBaseObjectPtrX(om* a, OdBaseObjectPtr* pObject)
+	internal unsafe static om* AssignBaseObjectPtr(om* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kyb(a, *(OdRxObject**)pObject);
@@ -706,77 +706,77 @@ internal partial class Module1 {
 		return *(OdDbSymbolTableRecord**)a;
 	}
 
-	internal unsafe static oq* AssignBaseObjectPtrY(oq* a, OdBaseObjectPtr* pObject)
+	internal unsafe static oq* AssignBaseObjectPtr(oq* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kyf(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static LayerRecordHandle* AssignRxObjectPtrZ(LayerRecordHandle* a, OdRxObjectPtr* pObject)
+	internal unsafe static LayerRecordHandle* AssignRxObjectPtr(LayerRecordHandle* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		gwi(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static ot* AssignBaseObjectPtrTs(ot* a, OdBaseObjectPtr* pObject)
+	internal unsafe static ot* AssignBaseObjectPtr(ot* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kyj(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static TextStyleHandle* AssignRxObjectPtrOu(TextStyleHandle* a, OdRxObjectPtr* pObject)
+	internal unsafe static TextStyleHandle* AssignRxObjectPtr(TextStyleHandle* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kym(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static TextStyleHandle* AssignBaseObjectPtrOu(TextStyleHandle* a, OdBaseObjectPtr* pObject)
+	internal unsafe static TextStyleHandle* AssignBaseObjectPtr(TextStyleHandle* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kym(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static ow* AssignBaseObjectPtrOw(ow* a, OdBaseObjectPtr* pObject)
+	internal unsafe static ow* AssignBaseObjectPtr(ow* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kyp(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static LinetypeRecordHandle* AssignRxObjectPtrOx(LinetypeRecordHandle* a, OdRxObjectPtr* pObject)
+	internal unsafe static LinetypeRecordHandle* AssignRxObjectPtr(LinetypeRecordHandle* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		gwk(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static oy* AssignBaseObjectPtrOy(oy* a, OdBaseObjectPtr* pObject)
+	internal unsafe static oy* AssignBaseObjectPtr(oy* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kyt(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static oz* AssignRxObjectPtrOz(oz* a, OdRxObjectPtr* pObject)
+	internal unsafe static oz* AssignRxObjectPtr(oz* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kyw(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static oz* AssignBaseObjectPtrOz(oz* a, OdBaseObjectPtr* pObject)
+	internal unsafe static oz* AssignBaseObjectPtr(oz* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kyw(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static ph* AssignBaseObjectPtrPh(ph* a, OdBaseObjectPtr* pObject)
+	internal unsafe static ph* AssignBaseObjectPtr(ph* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kyy(a, *(OdRxObject**)pObject);
@@ -788,7 +788,7 @@ internal partial class Module1 {
 		return *(OdDbMlineStyle**)a;
 	}
 
-	internal unsafe static pn* AssignBaseObjectPtrPn(pn* a, OdBaseObjectPtr* pObject)
+	internal unsafe static pn* AssignBaseObjectPtr(pn* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kza(a, *(OdRxObject**)pObject);
@@ -800,7 +800,7 @@ internal partial class Module1 {
 		return *(OdDbMaterial**)a;
 	}
 
-	internal unsafe static pr* AssignBaseObjectPtrPr(pr* a, OdBaseObjectPtr* pObject)
+	internal unsafe static pr* AssignBaseObjectPtr(pr* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kzc(a, *(OdRxObject**)pObject);
@@ -812,14 +812,14 @@ internal partial class Module1 {
 		return *(OdDbTableStyle**)a;
 	}
 
-	internal unsafe static qc* AssignRxObjectPtrQc(qc* a, OdRxObjectPtr* pObject)
+	internal unsafe static qc* AssignRxObjectPtr(qc* a, OdRxObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kze(a, *(OdRxObject**)pObject);
 		return a;
 	}
 
-	internal unsafe static qc* AssignBaseObjectPtrQc(qc* a, OdBaseObjectPtr* pObject)
+	internal unsafe static qc* AssignBaseObjectPtr(qc* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kze(a, *(OdRxObject**)pObject);
@@ -831,7 +831,7 @@ internal partial class Module1 {
 		return *(OdDbGroup**)a;
 	}
 
-	internal unsafe static qf* AssignBaseObjectPtrQf(qf* a, OdBaseObjectPtr* pObject)
+	internal unsafe static qf* AssignBaseObjectPtr(qf* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kzg(a, *(OdRxObject**)pObject);
@@ -843,7 +843,7 @@ internal partial class Module1 {
 		return *(OdDbRasterImageDef**)a;
 	}
 
-	internal unsafe static DbSummaryInfo* AssignBaseObjectPtrRq(DbSummaryInfo* a, OdBaseObjectPtr* pObject)
+	internal unsafe static DbSummaryInfo* AssignBaseObjectPtr(DbSummaryInfo* a, OdBaseObjectPtr* pObject)
 	{
 		*(int*)a = 0;
 		kzj(a, *(OdRxObject**)pObject);
