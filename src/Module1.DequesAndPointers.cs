@@ -834,7 +834,7 @@ internal partial class Module1
 
         Gdiplus.Status status = GdipCreateHBITMAPFromBitmap(*(Gdiplus.GpBitmap**)((byte*)a + 4), hbmReturn, background);
 
-        if (status != 0)
+        if (status != Gdiplus.Status.Ok)
         {
             *(int*)((byte*)a + 8) = (int)status;
             result = status;
@@ -848,7 +848,7 @@ internal partial class Module1
     }
     internal static unsafe Gdiplus.Status RecordImageStatus(Gdiplus.Image* a, Gdiplus.Status status)
     {
-        if (status != 0)
+        if (status != Gdiplus.Status.Ok)
         {
             *(int*)((byte*)a + 8) = (int)status;
             return status;

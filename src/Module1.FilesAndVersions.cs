@@ -698,18 +698,14 @@ internal partial class Module1
 		int result = -1;
 		switch (type)
 		{
-			default:
-				if (type != SaveType.kDxb)
-				{
-					break;
-				}
-				result = 2;
-				break;
 			case SaveType.kDwg:
 				result = 0;
 				break;
 			case SaveType.kDxf:
 				result = 1;
+				break;
+			case SaveType.kDxb:
+				result = 2;
 				break;
 		}
 		return result;

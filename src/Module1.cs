@@ -232,7 +232,7 @@ internal partial class Module1
     internal static unsafe Gdiplus.Status SetPathStatus(Gdiplus.GraphicsPath* a, Gdiplus.Status status)
     {
         // Only a failing status is stored, so a later Ok never hides an earlier error.
-        if (status != 0)
+        if (status != Gdiplus.Status.Ok)
         {
             *(int*)((nint)a + 4L) = (int)status;
             return status;
