@@ -24,7 +24,7 @@ internal partial class Module1
     /// Writes the 8-byte value *_Val into _Count consecutive slots starting at _First. A count of
     /// zero writes nothing. The caller must supply room for the whole count.
     /// </summary>
-    internal static unsafe void FillUInt64(ulong* _First, uint _Count, ulong* _Val, std.random_access_iterator_tag __unnamed003, std._Range_checked_iterator_tag __unnamed004)
+    internal static unsafe void FillUInt64(ulong* _First, uint _Count, ulong* _Val, std.random_access_iterator_tag category, std._Range_checked_iterator_tag rangeTag)
     {
         ulong* ptr;
         uint remaining = _Count;
@@ -78,7 +78,7 @@ internal partial class Module1
     {
         return *_It;
     }
-    internal static unsafe void FillUInt64(ulong* _First, uint _Count, ulong* _Val, std._Range_checked_iterator_tag __unnamed003)
+    internal static unsafe void FillUInt64(ulong* _First, uint _Count, ulong* _Val, std._Range_checked_iterator_tag rangeTag)
     {
         if (0U < _Count)
         {
@@ -91,15 +91,15 @@ internal partial class Module1
             while (_Count > 0U);
         }
     }
-    internal static unsafe ElementPointer* PointerRangeCheckedBase(std.PointerRange* _It, std._Different_checked_iterator_base_type_tag __unnamed001)
+    internal static unsafe ElementPointer* PointerRangeCheckedBase(std.PointerRange* _It, std._Different_checked_iterator_base_type_tag baseTag)
     {
         return *(ElementPointer**)((byte*)_It + 4);
     }
-    internal static unsafe ElementPointer* ConstPointerRangeCheckedBase(std.ConstPointerRange* _It, std._Different_checked_iterator_base_type_tag __unnamed001)
+    internal static unsafe ElementPointer* ConstPointerRangeCheckedBase(std.ConstPointerRange* _It, std._Different_checked_iterator_base_type_tag baseTag)
     {
         return *(ElementPointer**)((byte*)_It + 4);
     }
-    internal static unsafe ulong* CheckedUInt64Base(ulong** _It, std._Unchanged_checked_iterator_base_type_tag __unnamed001)
+    internal static unsafe ulong* CheckedUInt64Base(ulong** _It, std._Unchanged_checked_iterator_base_type_tag baseTag)
     {
         return *_It;
     }
@@ -402,11 +402,11 @@ internal partial class Module1
     {
         return a;
     }
-    internal static unsafe void DeallocateNode(std.AllocatorHandle* a, ATL.NodeSlot* _Ptr, uint __unnamed001)
+    internal static unsafe void DeallocateNode(std.AllocatorHandle* a, ATL.NodeSlot* _Ptr, uint count)
     {
         delete(_Ptr);
     }
-    internal static unsafe void DeallocateNodeArray(std.ArrayAllocator* a, ATL.NodeSlot** _Ptr, uint __unnamed001)
+    internal static unsafe void DeallocateNodeArray(std.ArrayAllocator* a, ATL.NodeSlot** _Ptr, uint count)
     {
         delete(_Ptr);
     }
@@ -598,7 +598,7 @@ internal partial class Module1
     {
         return default(std._Scalar_ptr_iterator_tag);
     }
-    internal static unsafe ATL.NodeSlot** CopyNodeSlotsChecked(ATL.NodeSlot** _First, ATL.NodeSlot** _Last, ATL.NodeSlot** _Dest, std.ArrayAllocator* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static unsafe ATL.NodeSlot** CopyNodeSlotsChecked(ATL.NodeSlot** _First, ATL.NodeSlot** _Last, ATL.NodeSlot** _Dest, std.ArrayAllocator* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag rangeTag)
     {
         uint count = (uint)(int)((byte*)_Last - (byte*)_First >> 2);
         int byteCount = (int)(count * 4U);
@@ -609,7 +609,7 @@ internal partial class Module1
         }
         return end;
     }
-    internal static unsafe void FillNodeSlotsChecked(ATL.NodeSlot** _First, uint _Count, ATL.NodeSlot** _Val, std.ArrayAllocator* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static unsafe void FillNodeSlotsChecked(ATL.NodeSlot** _First, uint _Count, ATL.NodeSlot** _Val, std.ArrayAllocator* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag rangeTag)
     {
         ATL.NodeSlot** ptr;
         uint remaining = _Count;
@@ -625,10 +625,10 @@ internal partial class Module1
             while (remaining > 0U);
         }
     }
-    internal static unsafe void DestroyNodeRange(ATL.NodeSlot** _First, ATL.NodeSlot** _Last, std.ArrayAllocator* _Al, std._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe void DestroyNodeRange(ATL.NodeSlot** _First, ATL.NodeSlot** _Last, std.ArrayAllocator* _Al, std._Scalar_ptr_iterator_tag scalarTag)
     {
     }
-    internal static unsafe ATL.NodeSlot** CheckedNodeBase(ATL.NodeSlot*** _It, std._Unchanged_checked_iterator_base_type_tag __unnamed001)
+    internal static unsafe ATL.NodeSlot** CheckedNodeBase(ATL.NodeSlot*** _It, std._Unchanged_checked_iterator_base_type_tag baseTag)
     {
         return *_It;
     }
@@ -652,7 +652,7 @@ internal partial class Module1
     {
         return a;
     }
-    internal static unsafe void FillNodeSlotsRange(ATL.NodeSlot** _First, uint _Count, ATL.NodeSlot** _Val, std.random_access_iterator_tag __unnamed003, std._Range_checked_iterator_tag __unnamed004)
+    internal static unsafe void FillNodeSlotsRange(ATL.NodeSlot** _First, uint _Count, ATL.NodeSlot** _Val, std.random_access_iterator_tag category, std._Range_checked_iterator_tag rangeTag)
     {
         ATL.NodeSlot** ptr;
         uint remaining = _Count;
@@ -668,7 +668,7 @@ internal partial class Module1
             while (remaining > 0U);
         }
     }
-    internal static unsafe void FillNodeSlotsRange(ATL.NodeSlot** _First, uint _Count, ATL.NodeSlot** _Val, std._Range_checked_iterator_tag __unnamed003)
+    internal static unsafe void FillNodeSlotsRange(ATL.NodeSlot** _First, uint _Count, ATL.NodeSlot** _Val, std._Range_checked_iterator_tag rangeTag)
     {
         if (0U < _Count)
         {
@@ -760,7 +760,7 @@ internal partial class Module1
         *(void**)a = null;
         return a;
     }
-    internal static unsafe TextPointer* AttachTextPointer(TextPointer* a, DWGDirectText* pObject, OdRxObjMod __unnamed001)
+    internal static unsafe TextPointer* AttachTextPointer(TextPointer* a, DWGDirectText* pObject, OdRxObjMod mode)
     {
         *(void**)a = pObject;
         return a;
@@ -1113,7 +1113,7 @@ internal partial class Module1
     /// <summary>
     /// Stores the pointer without adding a reference, so the caller's reference is taken over.
     /// </summary>
-    internal static unsafe VariantPointer* InitVariantPointer(VariantPointer* a, OdRxVariant* pObject, OdRxObjMod __unnamed001)
+    internal static unsafe VariantPointer* InitVariantPointer(VariantPointer* a, OdRxVariant* pObject, OdRxObjMod mode)
     {
         *(void**)a = pObject;
         return a;
