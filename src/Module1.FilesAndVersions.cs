@@ -974,27 +974,27 @@ internal partial class Module1
 
 	internal unsafe static void DeleteBlockHolderA(std.BlockHolderA* a)
 	{
-		@delete((void*)*(int*)a);
+		delete((void*)*(int*)a);
 	}
 
 	internal unsafe static void DeleteAuxContainerHolder(std.AuxContainerHolder* a)
 	{
-		@delete((void*)*(int*)a);
+		delete((void*)*(int*)a);
 	}
 
 	internal unsafe static void DeleteBlockHolderB(std.BlockHolderB* a)
 	{
-		@delete((void*)*(int*)a);
+		delete((void*)*(int*)a);
 	}
 
 	internal unsafe static void DeleteNodeTable(std.NodeTable* a)
 	{
-		@delete((void*)*(int*)a);
+		delete((void*)*(int*)a);
 	}
 
 	internal unsafe static void DeleteBlockHolderC(std.BlockHolderC* a)
 	{
-		@delete((void*)*(int*)a);
+		delete((void*)*(int*)a);
 	}
 
 	internal unsafe static sbyte* GetNodeValueBytes(std.NodeTable._Node* _Pnode)
@@ -1047,7 +1047,7 @@ internal partial class Module1
 
 	internal unsafe static void DeleteBlockHolderD(std.BlockHolderD* a)
 	{
-		@delete((void*)*(int*)a);
+		delete((void*)*(int*)a);
 	}
 
 	internal unsafe static std.StringHolder* GetStringRef(std.StringHolder* a)
@@ -1089,7 +1089,7 @@ internal partial class Module1
 		uint buffer = (uint)(*(int*)((IntPtr)a + 12));
 		if (buffer != 0)
 		{
-			@delete((void*)buffer);
+			delete((void*)buffer);
 		}
 		*(int*)((IntPtr)a + 12) = 0;
 		*(int*)((IntPtr)a + 16) = 0;
@@ -1123,7 +1123,7 @@ internal partial class Module1
 		{
 			if (!flag)
 			{
-				@delete(memory, memory);
+				delete(memory, memory);
 			}
 		}
 		*(int*)a = (int)result;
@@ -1132,7 +1132,7 @@ internal partial class Module1
 
 	internal unsafe static void DeleteBlockHolderE(std.BlockHolderE* a)
 	{
-		@delete((void*)*(int*)a);
+		delete((void*)*(int*)a);
 	}
 
 	internal unsafe static std.AllocatorHolder* GetAllocatorRef(std.AllocatorHolder* a)
@@ -1203,7 +1203,7 @@ internal partial class Module1
 
 	internal unsafe static void DeleteNodeBlock(std.NodeBlockAllocator* a, std.NodeTable._Node* _Ptr, uint count)
 	{
-		@delete(_Ptr);
+		delete(_Ptr);
 	}
 
 	internal unsafe static void ReleaseNodeHandle(std.NodeHandle* a, std.NodeTable._Node** _Ptr)
