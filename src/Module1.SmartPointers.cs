@@ -147,7 +147,7 @@ internal partial class Module1 {
 	/// </summary>
 	internal unsafe static void* DeleteDirect(DWGDirect* a, uint b)
 	{
-		Module1.nss(a);
+		nss(a);
 		if ((b & 1U) != 0U)
 		{
 			delete(a);
@@ -212,32 +212,32 @@ internal partial class Module1 {
 	/// </summary>
 	internal unsafe static void DestroyLine(OdGeLine3d* a)
 	{
-		Module1.nkt((OdGeEntity3d*)a);
+		nkt((OdGeEntity3d*)a);
 	}
 
 	internal unsafe static void DestroyPlane(OdGePlane* a)
 	{
-		Module1.nkt((OdGeEntity3d*)a);
+		nkt((OdGeEntity3d*)a);
 	}
 
 	internal unsafe static void DestroyLinearEntity(OdGeLinearEnt3d* a)
 	{
-		Module1.nkt((OdGeEntity3d*)a);
+		nkt((OdGeEntity3d*)a);
 	}
 
 	internal unsafe static void DestroyPlanarEntity(OdGePlanarEnt* a)
 	{
-		Module1.nkt((OdGeEntity3d*)a);
+		nkt((OdGeEntity3d*)a);
 	}
 
 	internal unsafe static void DestroyCurve(OdGeCurve3d* a)
 	{
-		Module1.nkt((OdGeEntity3d*)a);
+		nkt((OdGeEntity3d*)a);
 	}
 
 	internal unsafe static void DestroyArc(OdGeCircArc3d* a)
 	{
-		Module1.nkt((OdGeEntity3d*)a);
+		nkt((OdGeEntity3d*)a);
 	}
 
 	internal unsafe static re* AssignRxObjectPtr(re* a, OdRxObjectPtr* pObject)
@@ -405,7 +405,7 @@ internal partial class Module1 {
 
 	internal unsafe static void* DeleteImageGenerator(DWGImageGenerator* a, uint b)
 	{
-		Module1.ial(a);
+		ial(a);
 		if ((b & 1U) != 0U)
 		{
 			delete(a);
@@ -635,7 +635,7 @@ internal partial class Module1 {
 		tagSAFEARRAY* ptr = *(tagSAFEARRAY**)a;
 		// The holder is cleared only if unlock and destroy both succeed. Failures are not
 		// reported.
-		if (ptr != null && Module1.SafeArrayUnlock(ptr) >= 0 && Module1.SafeArrayDestroy(*(tagSAFEARRAY**)a) >= 0)
+		if (ptr != null && SafeArrayUnlock(ptr) >= 0 && SafeArrayDestroy(*(tagSAFEARRAY**)a) >= 0)
 		{
 			*(tagSAFEARRAY**)a = null;
 		}
@@ -964,7 +964,7 @@ internal partial class Module1 {
 		}
 		else if (pBound != null && uDims != 0U)
 		{
-			tagSAFEARRAY* ptr = Module1.SafeArrayCreate(8, uDims, pBound);
+			tagSAFEARRAY* ptr = SafeArrayCreate(8, uDims, pBound);
 			*(tagSAFEARRAY**)a = ptr;
 			if (ptr == null)
 			{
@@ -974,7 +974,7 @@ internal partial class Module1 {
 			{
 				// On success the array stays locked. ReleaseSafeArray and DestroySafeArray unlock
 				// it before destroying it.
-				hr = Module1.SafeArrayLock(ptr);
+				hr = SafeArrayLock(ptr);
 			}
 		}
 		else
@@ -994,10 +994,10 @@ internal partial class Module1 {
 		tagSAFEARRAY* ptr = *(tagSAFEARRAY**)a;
 		if (ptr != null)
 		{
-			hr = Module1.SafeArrayUnlock(ptr);
+			hr = SafeArrayUnlock(ptr);
 			if (hr >= 0)
 			{
-				hr = Module1.SafeArrayDestroy(*(tagSAFEARRAY**)a);
+				hr = SafeArrayDestroy(*(tagSAFEARRAY**)a);
 				if (hr >= 0)
 				{
 					*(tagSAFEARRAY**)a = null;
@@ -1068,7 +1068,7 @@ internal partial class Module1 {
 
 	internal unsafe static void ReleaseStringBufferData(afv.Buffer* a)
 	{
-		Module1.njt((OdRefCounter*)a);
+		njt((OdRefCounter*)a);
 	}
 
 	internal unsafe static OdGsPageParams* GetPageParamsData(afw.Buffer* a)
@@ -1078,17 +1078,17 @@ internal partial class Module1 {
 
 	internal unsafe static void ReleasePageParamsBufferData(afw.Buffer* a)
 	{
-		Module1.njt((OdRefCounter*)a);
+		njt((OdRefCounter*)a);
 	}
 
 	internal unsafe static int LockSafeArray(ATL.es* a)
 	{
-		return Module1.SafeArrayLock(*(tagSAFEARRAY**)a);
+		return SafeArrayLock(*(tagSAFEARRAY**)a);
 	}
 
 	internal unsafe static int UnlockSafeArray(ATL.es* a)
 	{
-		return Module1.SafeArrayUnlock(*(tagSAFEARRAY**)a);
+		return SafeArrayUnlock(*(tagSAFEARRAY**)a);
 	}
 
 	/// <summary>
@@ -1140,7 +1140,7 @@ internal partial class Module1 {
 		else
 		{
 			// Disjoint ranges, or a destination before the source, can be copied forwards safely.
-			Module1.CopyPageParamsRange(pDestination, pSource, numObjects);
+			CopyPageParamsRange(pDestination, pSource, numObjects);
 		}
 	}
 
@@ -1232,7 +1232,7 @@ internal partial class Module1 {
 			{
 				numObjects -= 1U;
 				ptr = (OdGsPageParams*)((byte*)ptr - 48);
-				Module1.ConstructPageParamsCopy(ptr, value);
+				ConstructPageParamsCopy(ptr, value);
 			}
 			while (numObjects != 0U);
 		}
@@ -1311,7 +1311,7 @@ internal partial class Module1 {
 			do
 			{
 				numObjects -= 1U;
-				Module1.ConstructPageParamsCopy(pDestination, pSource);
+				ConstructPageParamsCopy(pDestination, pSource);
 				pDestination = (OdGsPageParams*)((byte*)pDestination + 48);
 				pSource = (OdGsPageParams*)((byte*)pSource + 48);
 			}
